@@ -17,7 +17,7 @@ namespace CLTS
 		/// CONSTRCVSIZE is both the reconnect pause in milliseconds and the read size RcvMsgEdit
 		/// resets to.
 		/// </summary>
-		private const string TASK = "Dz";
+		protected readonly string TASK = "Dz";
 		private const int CONSTRCVSIZE = 100;
 
 		#region Socket 사용시
@@ -26,6 +26,8 @@ namespace CLTS
         {
 			EventTrans.transHmiDz += new TransEventHandler(HmiRecv);
 		}
+		/// <summary>For the other gateway links: no transHmiDz subscription, own TASK.</summary>
+		protected DzPort(string task) { TASK = task; }
 		~DzPort()
 		{
 			Stop();
@@ -102,7 +104,11 @@ namespace CLTS
 				m_Th.Abort();
 				m_Th = null;
 			}
+			// Clearing both flags lets the next Start launch a new connection thread (timer1 restarts
+			// a silent link with Stop then Start).
+			m_Connecting = false;
 			if (!m_isRunning) return false;
+			m_isRunning = false;
 			return true;
 		}
 
@@ -133,7 +139,7 @@ namespace CLTS
 				strLogMsg = "Dz 소켓 종료!!";
 				log.LogWrite(TASK , strLogMsg);
 
-				Common.bDzStat = false;
+				Stat = false;
 				m_Connecting = false;
 				// Clearing m_isRunning lets Start launch a new connection thread after a drop.
 				m_isRunning = false;
@@ -176,7 +182,7 @@ namespace CLTS
 					log.LogWrite(TASK , strLogMsg);
 					log.AlarmMsg("2016");
 					
-					Common.bDzStat = true;
+					Stat = true;
 					// One DzRecv thread per successful connect.
 					new Thread(new ThreadStart(this.DzRecv)){IsBackground = true}.Start();
 				}
@@ -185,7 +191,7 @@ namespace CLTS
 					strLogMsg = "IP[" + m_ServerIP + "] PORT[" + m_ServerPort + "] 서버 접속 실패 Message[" + e.Message + "]";
 					log.LogErrorWrite(TASK , strLogMsg);
 
-					Common.bDzStat = false;
+					Stat = false;
 					Thread.Sleep(1000);
 					continue;
 				}
@@ -279,17 +285,7 @@ namespace CLTS
                         // gives -1 because the 32-bit parse is two's complement.
                         strMsgBuff = Encoding.Default.GetString(mRecvBuffer, 14, 8);
 						this.LogSend(strMsgBuff);
-
-						// Raw and scaled values pass through the same intDZ. Only readers that
-						// lock this same instance avoid seeing the unscaled value.
-						lock (this)
-						{
-							Common.intDZ = Convert.ToInt32(strMsgBuff, 16);
-							// Scale, round half to even, then offset: 1000 x 0.5 + 3 gives 503.
-							Common.intDZ = Convert.ToInt32(Convert.ToDouble(Common.intDZ) * Common.dblDZcal) + Common.intLaserZRevision1;
-						}
-                        // Reset only by a frame with a valid ETX.
-                        Common.intDzRcvCnt = 0;
+						Frame(strMsgBuff);
 					}
 
 					#endregion
@@ -391,6 +387,26 @@ namespace CLTS
 			}
 		}
 		
+		/// <summary>
+		/// What a good frame does with its 8 hex digits; each gateway link keeps its own reading.
+		/// </summary>
+		protected virtual void Frame(string strMsgBuff)
+		{
+			// Raw and scaled values pass through the same intDZ. Only readers that
+			// lock this same instance avoid seeing the unscaled value.
+			lock (this)
+			{
+				Common.intDZ = Convert.ToInt32(strMsgBuff, 16);
+				// Scale, round half to even, then offset: 1000 x 0.5 + 3 gives 503.
+				Common.intDZ = Convert.ToInt32(Convert.ToDouble(Common.intDZ) * Common.dblDZcal) + Common.intLaserZRevision1;
+			}
+			// Reset only by a frame with a valid ETX.
+			Common.intDzRcvCnt = 0;
+		}
+
+		/// <summary>This link's connection flag (Common.bDzStat for DZ).</summary>
+		protected virtual bool Stat { set { Common.bDzStat = value; } }
+
 		public void HmiRecv(TransEventArgs args)
         {
             // Each screen message on transHmiDz is written straight to the sensor socket.
@@ -406,14 +422,14 @@ namespace CLTS
             EventTrans.OnTransDzHmi(transEventArgs);
         }
 
-		public void HmiSend(string strMsg)
+		public virtual void HmiSend(string strMsg)
         {
             TransEventArgs transEventArgs = new TransEventArgs();
             transEventArgs.TransMsg = strMsg;
             EventTrans.OnTransDzHmi(transEventArgs);
         }
 
-		public void LogSend(string strMsg)
+		public virtual void LogSend(string strMsg)
         {
             TransEventArgs transEventArgs = new TransEventArgs();
             transEventArgs.TransMsg = strMsg;

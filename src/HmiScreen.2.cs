@@ -691,7 +691,7 @@ namespace CLTS
                     intILSendIncount[i] = 0;
                     intILSendOutcount[i] = 0;
                     //Pick Up Status 설정
-                    if ("DAPU01" == initIn.IL_EQP_CD[i].Substring(0, 6))
+                    if ("DAPU02" == initIn.IL_EQP_CD[i].Substring(0, 6))
                     {
                         if (initIn.IL_STATUS[i] == "L")
                         {
@@ -707,7 +707,7 @@ namespace CLTS
                     }
 
                     //Car(Head Block) Status 설정
-                    if ("DAPU02" == initIn.IL_EQP_CD[i].Substring(0, 6))
+                    if ("DAPU01" == initIn.IL_EQP_CD[i].Substring(0, 6))
                     {
                         if (initIn.IL_STATUS[i] == "L")
                         {

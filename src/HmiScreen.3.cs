@@ -532,6 +532,7 @@ namespace CLTS
 				lblSheave2.BackColor = System.Drawing.Color.LightGreen;
 			}
 			
+			Common.strTongKey = SbPlc.tong_key.Substring(3,1);
 			if (SbPlc.tong_key.Substring(3,1) == "0")
 			{
 				lblTongKey.Text = "통키풀림";

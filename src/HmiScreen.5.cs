@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using System.Data.OracleClient;
 
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 
 
 namespace CLTS
@@ -86,6 +85,12 @@ namespace CLTS
         /** STOP TC 전문 Edit **/
         public void TcStopTcEdit(string bgy_no)
         {
+            tcstop.strHeader = "HMI1S03";
+            tcstop.strRiseDate = DateToString();
+            tcstop.strRiseTime = TimeToString();
+            tcstop.strSystem = "I";
+            tcstop.EQP_CD = strCraneNo;
+            tcstop.BGY_NO = bgy_no;                      //대차번호
         }
 
         /** PLC->PC BCD 전문 파싱 **/

@@ -14,9 +14,8 @@ namespace CLTS
     {
         private void Req_Init_Info()
         {
-            // The local address sent to the server is fixed in code, so the crane's settings are
-            // looked up by this value.
-            string localIP = "172.29.84.31";
+            // The database server's address comes from App.config (appSettings DbServerIP).
+            string localIP = System.Configuration.ConfigurationManager.AppSettings["DbServerIP"];
 
             if (initIn.Req_InitInfo(localIP))
             {
@@ -81,6 +80,7 @@ namespace CLTS
             Common.strDyType = initIn.GW_DY1_TYPE;
             Common.intGrabNum = Convert.ToInt32(initIn.GW_GRAB_NUM);
             Common.strPlcCD0 = initIn.ALARM_SOUND;
+            Common.bDzOnOff = initIn.AUTO_DOWN == "1";
 
             m_nYardZoneCount = initIn.ILNum;
 

@@ -404,7 +404,7 @@ namespace CLTS
 
         #region 스레드 객체 생성
         // Thread
-        public IChatPeer SerSs = new TcpYard();
+        public IChatPeer SerSs = new SocketClient();
         /// <summary>
         /// GxSs, GySs and GzSs are the laser position links, and the *2 ports are a second DY/DZ
         /// pair. All of them share strGateWayIP and differ only in port.
@@ -544,9 +544,11 @@ namespace CLTS
 
                 // 크레인상 GATEWAY와 통신 오픈
                 GxSs.Start(strGateWayIP, intDxPort);
-                // Only the DX and DY gateway links are opened here. GzSs, GySs2, GzSs2, Glss and
-                // PlcCDSs are not started in this handler.
+                // The DX, DY and DZ gateway links are opened here, the second trolley's DY/DZ only
+                // with two grabs. Glss and PlcCDSs are not started in this handler.
                 GySs.Start(strGateWayIP, intDyPort);
+                GzSs.Start(strGateWayIP, intDzPort);
+                if (Common.intGrabNum == 2) { GySs2.Start(strGateWayIP, intDyPort2); GzSs2.Start(strGateWayIP, intDzPort2); }
 
                 // 하역장 PLC와 통신 오픈
                 if (initIn.GW_HEIGHT_PLC == "1")

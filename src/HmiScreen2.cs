@@ -6,7 +6,6 @@ namespace CLTS
 	using System.Drawing;
 	using System.Windows.Forms;
 	using System.Data.OracleClient;
-	using CLTS.common;
 	using C1.Win.C1FlexGrid;
 
 	/// <summary>

@@ -227,6 +227,25 @@ namespace CLTS
                 }
                 dReader.Close();
 
+                // TB_TRANS_INFO DB INFORMATION (같은 BAY_GP 파라미터, 최대 10구간)
+                cmd.CommandText = "Select * from PLMOD.TB_TRANS_INFO where BAY_GP = :BAY_GP";
+                dReader = cmd.ExecuteReader();
+                ILNum = 0;
+                while (ILNum < 10 && dReader.Read())
+                {
+                    IL_EQP_CD[ILNum]          = dReader["IL_EQP_CD"].ToString();
+                    IL_STATUS[ILNum]          = dReader["IL_STATUS"].ToString();
+                    IL_SIDE[ILNum]            = dReader["IL_SIDE"].ToString();
+                    CROSS_CRD_START[ILNum]    = dReader["CROSS_CRD_START"].ToString();
+                    CROSS_CRD_END[ILNum]      = dReader["CROSS_CRD_END"].ToString();
+                    CROSS_CRD_OFFSET[ILNum]   = dReader["CROSS_CRD_OFFSET"].ToString();
+                    FORWARD_CRD_START[ILNum]  = dReader["FORWARD_CRD_START"].ToString();
+                    FORWARD_CRD_END[ILNum]    = dReader["FORWARD_CRD_END"].ToString();
+                    FORWARD_CRD_OFFSET[ILNum] = dReader["FORWARD_CRD_OFFSET"].ToString();
+                    ILNum++;
+                }
+                dReader.Close();
+
                 // LEVEL2 STATION DB INFOMATION
                 cmd.CommandText = "Select TO_CHAR(SYSDATE, 'YYYYMMDDHH24MISS') from DUAL";
                 cmd.Parameters.Clear();

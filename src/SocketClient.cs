@@ -20,7 +20,7 @@ namespace CLTS
     /// Owns one TCP link to the control server: connects on a background thread, cuts the stream
     /// into header-framed messages, and passes them to the screen through EventTrans.
     /// </summary>
-    public class SocketClient
+    public class SocketClient : IChatPeer
     {
         private const string TASK = "TCP";
         /// <summary>
@@ -32,7 +32,7 @@ namespace CLTS
         /// The two headers that may start a frame; each frame has a 30-character header whose last
         /// four characters give the body length.
         /// </summary>
-        private const string HEADER1 = "CM1BP";
+        private const string HEADER1 = "YPPMS";
         private const string HEADER2 = "SSCRN";
         private Thread m_Th;
         private bool m_isRunning;
@@ -719,7 +719,7 @@ namespace CLTS
 
                 switch (strID)
                 {
-                    case "CM1BP01":
+                    case "YPPMS01":
                         strLogMsg += "작업지시";
                         Common.bPickPutUsed = false;
                         break;

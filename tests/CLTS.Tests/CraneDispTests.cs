@@ -1,0 +1,65 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CLTS.Tests
+{
+    /// <summary>Top view on a 1000 x 200 panel of a 100000 x 20000 bay: 100 units a pixel.</summary>
+    public class CraneDispTests
+    {
+        // Centres of the visible markers, with the text of each.
+        static string[] Shown(Panel p)
+        {
+            return p.Controls.Cast<Control>().Where(c => c.Visible)
+                .Select(c => (c.Left + c.Width / 2) + "," + (c.Top + c.Height / 2) + c.Text).OrderBy(s => s).ToArray();
+        }
+
+        static void OnPanel(System.Action<Panel> a)
+        {
+            using (var f = new Form { ClientSize = new Size(1000, 200) })
+            {
+                var p = new Panel { Size = new Size(1000, 200) };
+                f.Controls.Add(p);
+                f.Show();
+                a(p);
+            }
+        }
+
+        [Fact]
+        public void Targets_AtScaledPositions_OneKindAtATime_WaitHidesAll()
+        {
+            Common.intMaxDX = 100000; Common.intMaxDY = 20000;
+            OnPanel(p =>
+            {
+                var t = new LocationDisp(p, null);
+                t.CreateControl();
+                t.PickDisp(50000, 10000, true, 3);
+                t.PickDisp2(50000, 15000, true, 3);
+                Assert.Equal(new[] { "500,1003", "500,1503" }, Shown(p));
+                t.PickDisp(50000, 10000, false, 3);      // blink off
+                Assert.Equal(new[] { "500,1503" }, Shown(p));
+                t.PutDisp(25000, 5000, true);            // set-down replaces the pick-up targets
+                Assert.Equal(new[] { "250,50" }, Shown(p));
+                t.WaitDisp();
+                Assert.Empty(Shown(p));
+            });
+        }
+
+        [Fact]
+        public void Crane_GirderAtXTrolleysAtY_AndNoSettingsDoesNotThrow()
+        {
+            OnPanel(p =>
+            {
+                var cr = new CraneDisp(p, null);
+                Common.intMaxDX = 0; Common.intMaxDY = 0;     // before the settings arrive
+                cr.CraneMove(30000, 4000, false);
+                Common.intMaxDX = 100000; Common.intMaxDY = 20000;
+                cr.CraneMove2(20000, 4000, 16000, false);
+                Assert.Equal(new[] { "200,100", "200,160", "200,40" }, Shown(p));
+                cr.CraneMove(-3000, 10000, false);            // approaching: the gap to target as x
+                Assert.Equal(new[] { "-30,100", "-30,100" }, Shown(p));
+            });
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace CLTS.Tests
+{
+    /// <summary>The host link (SocketClient as the screen's SerSs) and the shared log/messages.</summary>
+    public class HostLinkTests
+    {
+        static string Frame(string id, string sys, string body)
+        {
+            return id + "2026/12/13" + "12:00:00" + sys + body.Length.ToString("0000") + body;
+        }
+
+        static bool WaitFor(Func<bool> cond)
+        {
+            for (int i = 0; i < 100 && !cond(); i++) Thread.Sleep(50);
+            return cond();
+        }
+
+        [Fact]
+        public void HostFramesForThisCraneReachTheScreenAndScreenFramesReachTheHost()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var got = new System.Collections.Generic.List<string>();
+            TransEventHandler h = a => { lock (got) if (a.TransByte != null) got.Add(a.TransMsg); };
+            EventTrans.transTcpHmi += h;
+            var link = new SocketClient();
+            string saved = Common.strCraneNo;
+            try
+            {
+                Common.strCraneNo = "YCR201";
+                Common.bPickPutUsed = true;
+                IChatPeer peer = link;
+                Assert.True(peer.Start("127.0.0.1", port));
+                using (var host = listener.AcceptTcpClient())
+                {
+                    var s = host.GetStream();
+                    Assert.True(WaitFor(() => Common.bTcpStat));
+                    // Another crane's order is dropped; this crane's order arrives whole and, being
+                    // a new order, clears the reported flag.
+                    foreach (var f in new[] { Frame("YPPMS01", "I", "YCR202" + "OTHER"), Frame("YPPMS01", "I", "YCR201" + "ORDER1") })
+                    {
+                        var b = Encoding.Default.GetBytes(f);
+                        s.Write(b, 0, b.Length);
+                        Thread.Sleep(200);
+                    }
+                    Assert.True(WaitFor(() => { lock (got) return got.Count > 0; }));
+                    Assert.Equal(new[] { Frame("YPPMS01", "I", "YCR201ORDER1") }, got.ToArray());
+                    Assert.False(Common.bPickPutUsed);
+
+                    // A pick-up result from the screen goes out unchanged and marks the order reported.
+                    string pick = Frame("CM1PB05", "I", "YCR201RESULT");
+                    EventTrans.OnTransHmiTcp(new TransEventArgs { TransMsg = pick });
+                    var buf = new byte[pick.Length];
+                    int n = 0;
+                    s.ReadTimeout = 5000;
+                    while (n < buf.Length) n += s.Read(buf, n, buf.Length - n);
+                    Assert.Equal(pick, Encoding.Default.GetString(buf));
+                    Assert.True(Common.bPickPutUsed);
+                }
+            }
+            finally
+            {
+                EventTrans.transTcpHmi -= h;
+                EventTrans.transHmiTcp -= link.HmiRecv;
+                link.SocketClose();
+                link.Stop();
+                listener.Stop();
+                Common.strCraneNo = saved;
+            }
+        }
+
+        [Fact]
+        public void MessagesTakeTheCodeTableOrTheSentenceAndOldLogsAreDeleted()
+        {
+            var log = new LogManage();
+            log.EventMsg("1000");
+            Assert.Equal("권상 작업지시를 수신 하였습니다", Common.EventMsg1);
+            log.AlarmMsg("2015");
+            Assert.Equal("상위서버와 연결되어 있지 않습니다", Common.AlarmMsg1);
+            log.AlarmMsg("인터락 설정/해제구분 오류입니다");
+            Assert.Equal("인터락 설정/해제구분 오류입니다", Common.AlarmMsg1);
+
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
+            string old = Path.Combine(dir, "20000101_Log.log");
+            File.WriteAllText(old, "x");
+            File.SetLastWriteTime(old, DateTime.Now.AddDays(-40));
+            log.LogDel(-30);
+            Assert.False(File.Exists(old));
+            Assert.True(File.Exists(Path.Combine(dir, DateTime.Now.ToString("yyyyMMdd") + "_Log.log")));
+        }
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace CLTS.Tests
+{
+    /// <summary>Gateway laser links against a listener on 127.0.0.1.</summary>
+    public class PortTests
+    {
+        internal static bool Until(Func<bool> f)
+        {
+            var end = DateTime.Now.AddSeconds(5);
+            while (!f()) { if (DateTime.Now > end) return false; Thread.Sleep(20); }
+            return true;
+        }
+
+        // STX + 23-byte frame (8 hex digits at 14..21, ETX at 22); the next STX closes the frame.
+        static void SendFrame(TcpClient c, int raw)
+        {
+            byte[] b = Encoding.ASCII.GetBytes("\x02" + "GW000000000000" + raw.ToString("X8") + "\x03" + "\x02");
+            c.GetStream().Write(b, 0, b.Length);
+        }
+
+        internal static TcpClient Accept(TcpListener l)
+        {
+            var t = l.AcceptTcpClientAsync();
+            Assert.True(t.Wait(5000), "link did not connect");
+            return t.Result;
+        }
+
+        internal static string Read(TcpClient c, int n)
+        {
+            var b = new byte[n];
+            c.ReceiveTimeout = 5000;
+            int got = 0;
+            while (got < n) got += c.GetStream().Read(b, got, n - got);
+            return Encoding.ASCII.GetString(b);
+        }
+
+        [Fact]
+        public void DxFrame_CountsBackFromMaxWhenMinus_AndTellsScreen()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            var dx = new DxPort();
+            string hmi = "";
+            TransEventHandler h = a => { lock (dx) hmi += a.TransMsg; };
+            EventTrans.transDxHmi += h;
+            try
+            {
+                Common.strLaserXDir = "-"; Common.intMaxDX = 50000; Common.intLaserXRevision = 7; Common.intDxRcvCnt = 99;
+                int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                dx.Start("127.0.0.1", port);
+                using (var c = Accept(l))
+                {
+                    SendFrame(c, 1000);
+                    Assert.True(Until(() => Common.intRecvDX == 1000 && Common.intDX == 50000 - 1000 + 7));
+                    Assert.True(Common.intDxRcvCnt < 5);
+                    lock (dx) Assert.Contains("PORT[" + port + "] 서버 접속 시도", hmi);
+                }
+            }
+            finally { EventTrans.transDxHmi -= h; dx.Stop(); l.Stop(); }
+        }
+
+        [Fact]
+        public void StopWhileConnecting_StartConnectsAgain()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            var dy = new DyPort();
+            try
+            {
+                dy.Start("127.0.0.1", port);        // refused: the connect loop retries every second
+                Thread.Sleep(300);
+                dy.Stop();                          // as timer1 does for a silent link
+                l = new TcpListener(IPAddress.Loopback, port); l.Start();
+                dy.Start("127.0.0.1", port);
+                using (var c = Accept(l))
+                {
+                    Common.strLaserYDir = "+"; Common.intLaserYRevision1 = -5;
+                    SendFrame(c, 0x1234);
+                    Assert.True(Until(() => Common.intRecvDY == 0x1234 && Common.intDY == 0x1234 - 5));
+                }
+            }
+            finally { dy.Stop(); l.Stop(); }
+        }
+
+        [Fact]
+        public void DzLinks_ScaleSecondHeight_AndScreenResetReachesSensor()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            var l2 = new TcpListener(IPAddress.Loopback, 0); l2.Start();
+            var dz = new DzPort();
+            var dz2 = new DzPort2();
+            try
+            {
+                dz.Start("127.0.0.1", ((IPEndPoint)l.LocalEndpoint).Port);
+                using (var c = Accept(l))
+                {
+                    string reset = "\x02" + "0100030050100" + "\x03" + "5";
+                    EventTrans.OnTransHmiDz(new TransEventArgs { TransMsg = reset });
+                    Assert.Equal(reset, Read(c, reset.Length));
+                    dz.Stop();
+                }
+                Common.dblDZcal = 0.5; Common.intLaserZRevision2 = 3;
+                dz2.Start("127.0.0.1", ((IPEndPoint)l2.LocalEndpoint).Port);
+                using (var c = Accept(l2))
+                {
+                    SendFrame(c, 1000);
+                    Assert.True(Until(() => Common.intDZ2 == 503 && Common.bDzStat2));
+                }
+            }
+            finally { Common.dblDZcal = 1; dz.Stop(); dz2.Stop(); l.Stop(); l2.Stop(); }
+        }
+    }
+
+    /// <summary>The screen's own links: Load starts DZ, PlcCDSend goes out on PlcCDSs.</summary>
+    [Collection("screen")]
+    public class ScreenPortTests
+    {
+        readonly ScreenFixture fx;
+        public ScreenPortTests(ScreenFixture fx) { this.fx = fx; }
+
+        [Fact]
+        public void LoadStartsDz_AndPlcCDSendReachesCollisionPlc()
+        {
+            Assert.True(TestUtil.Get<bool>(fx.Screen.GzSs, "m_isRunning"), "Load must start GzSs");
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            try
+            {
+                fx.Screen.PlcCDSs.Start("127.0.0.1", port);
+                using (var c = PortTests.Accept(l))
+                {
+                    Assert.True(PortTests.Until(() => Common.bCDPlcStat));
+                    TestUtil.Set(fx.Screen, "intPlcCDPort", port);
+                    fx.Ui(() => fx.Screen.PlcCDSend("1010000"));
+                    Assert.Equal("1010000", PortTests.Read(c, 7));
+                }
+            }
+            finally { fx.Screen.PlcCDSs.SocketClose(); l.Stop(); }
+            Assert.False(Common.bCDPlcStat);
+        }
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CLTS.Tests
+{
+    /// <summary>
+    /// One HmiScreen for the whole run, started as Program does (Application.Run on its own STA
+    /// thread, so the Load handler reads the database stand-in and opens the links).
+    /// </summary>
+    public class ScreenFixture
+    {
+        public readonly HmiScreen Screen;
+
+        public ScreenFixture()
+        {
+            var ready = new ManualResetEvent(false);
+            HmiScreen s = null;
+            var t = new Thread(() =>
+            {
+                s = new HmiScreen();
+                s.Shown += (o, e) => ready.Set();
+                Application.Run(s);
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+            if (!ready.WaitOne(60000)) throw new TimeoutException("HmiScreen did not open");
+            Screen = s;
+        }
+
+        /// <summary>Runs f on the screen's UI thread and returns its result.</summary>
+        public T Ui<T>(Func<T> f)
+        {
+            return (T)Screen.Invoke(f);
+        }
+
+        public void Ui(Action a)
+        {
+            Screen.Invoke(a);
+        }
+    }
+
+    [CollectionDefinition("screen")]
+    public class ScreenCollection : ICollectionFixture<ScreenFixture> { }
+
+    /// <summary>Reaches HmiScreen's private members the way its own handlers do.</summary>
+    public static class TestUtil
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object o, string name)
+        {
+            var t = o as Type ?? o.GetType();
+            var f = t.GetField(name, All);
+            return (T)(f != null ? f.GetValue(o is Type ? null : o) : t.GetProperty(name, All).GetValue(o is Type ? null : o));
+        }
+
+        public static void Set(object o, string name, object value)
+        {
+            (o.GetType().GetField(name, All)).SetValue(o, value);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            foreach (var m in o.GetType().GetMethods(All))
+                if (m.Name == name && m.GetParameters().Length == args.Length)
+                    try { return m.Invoke(o, args); }
+                    catch (TargetInvocationException e) { throw e.InnerException; }
+            throw new MissingMethodException(name);
+        }
+
+        public static string Text(object o, string control)
+        {
+            return Get<Control>(o, control).Text;
+        }
+    }
+}
