@@ -83,7 +83,8 @@ namespace CLTS
 		public bool Stop()
 		{
 			#region Socket 사용시
-			if (socket != null) socket.Close();
+			// The field is cleared first, so the receive thread sees its socket closed by Stop and leaves the restart to Start.
+			if (socket != null) { Socket s = socket; socket = null; s.Close(); }
 			#endregion
 
 			#region DzCtrl_Pc 사용 시
@@ -222,7 +223,7 @@ namespace CLTS
 			#region Socket 사용시
 			// There is no bDzStat check here. Socket.Connected reflects the last socket operation,
 			// not a live check of the link.
-			if(socket.Connected)
+			if(socket != null && socket.Connected)	// null: the link was never opened (DZ2 with one grab)
 			{
 				strSndMsg = Encoding.Default.GetBytes(sndMsg);
 
@@ -248,10 +249,11 @@ namespace CLTS
 
 		public void DzRecv()
 		{
+			Socket s = socket;	// this thread's own connection
 			try
 			{
 				#region Socket 사용시
-				while (socket.Connected)
+				while (s.Connected)
 				{  
 					#region ChalmyDz
 					byte[] mRecvBuffer = new byte[intRcvSize];
@@ -263,7 +265,9 @@ namespace CLTS
 					// consumes the opening STX.
 					while (true)
 					{
-						Read = socket.Receive(receiveData, 1, SocketFlags.None);
+						Read = s.Receive(receiveData, 1, SocketFlags.None);
+						// 0 bytes: the gateway closed the link; close and reconnect as on a socket error.
+						if (Read == 0) throw new SocketException((int)SocketError.ConnectionReset);
 						// More than intRcvSize bytes without an STX overflow mRecvBuffer. The
 						// ArgumentException reaches the general catch and ends this thread.
 						Buffer.BlockCopy(receiveData, 0, mRecvBuffer, n, Read);
@@ -296,6 +300,7 @@ namespace CLTS
 			{
 				strLogMsg = "Dz수신 SocketException Message[" + excep.Message.ToString() + "] StackTrace[" + excep.StackTrace.ToString() + "]";
 				log.LogErrorWrite(TASK , strLogMsg);
+				if (s != socket) return;	// closed by Stop
 				SocketClose();			//소켓 종료
 				//접속이 끓어진 이후 재접속 시도
 				System.Threading.Thread.Sleep(CONSTRCVSIZE);

@@ -246,11 +246,11 @@ namespace CLTS
 					lbl_TR_STOP_LOC.Text = "일반작업";
 					lbl_TR_STOP_LOC.BackColor = System.Drawing.Color.White;
 				}
-				// Operation type 1 is a pick-up, and types 2 and 3 are set-downs. Types 4 and C
+				// Operation types 1 and W are pick-ups, and types 2 and 3 are set-downs. Types 4 and C
 				// set the state to wait. Any other type leaves the state as it was. These last
 				// three cases return here, so the order labels, tolerances, timestamps, voice and
 				// grab highlight below are not refreshed.
-				if (jisi.strOP_TP == "1")
+				if (jisi.strOP_TP == "1" || jisi.strOP_TP == "W")
 				{
 					Common.strJobState = "up";
 					log.EventMsg("1000");

@@ -628,6 +628,7 @@ namespace CLTS
                 msgSet(Common.EventMsg1, "L");
                 return;
             }
+            mach_gbn = 0;   // 파일러 (OnOffTcEdit checks it; the last job's location may have left -1)
 
             // The request asks for the opposite of the stored status: "L" asks for release ("R")
             // and "R" asks for lock ("L"). Any other status sends nothing. The third OnOffTcEdit

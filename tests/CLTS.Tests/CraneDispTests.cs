@@ -1,5 +1,7 @@
 using System.Drawing;
+using System;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -60,6 +62,33 @@ namespace CLTS.Tests
                 cr.CraneMove(-3000, 10000, false);            // approaching: the gap to target as x
                 Assert.Equal(new[] { "-30,100", "-30,100" }, Shown(p));
             });
+        }
+    }
+
+    /// <summary>The picture on the screen: WorkBeep blinks a pick-up order's target while the crane is within tolerance.</summary>
+    [Collection("screen")]
+    public class CranePictureTests
+    {
+        readonly ScreenFixture fx;
+        public CranePictureTests(ScreenFixture fx) { this.fx = fx; }
+
+        [Fact]
+        public void PickTarget_BlinksWithinTolerance_SteadyOutside()
+        {
+            string line = TelegramTests.Sample("pickup.txt")[0];
+            Common.strJobState = "wait";
+            EventTrans.OnTransTcpHmi(new TransEventArgs { TransMsg = line, TransByte = Encoding.Default.GetBytes(line) });
+            var jisi = fx.Screen.jisi;
+            var mark = TestUtil.Get<Label[]>(TestUtil.Get<LocationDisp>(fx.Screen, "targetCr"), "lblMark")[0];
+            Func<int, bool> beep = x => fx.Ui(() =>
+            {
+                Common.strTongMode = "M"; Common.intDX = x; Common.intDY = jisi.intUP_CSW_ALW1;
+                fx.Screen.WorkBeep();
+                return mark.Visible;
+            });
+            Assert.Equal(new[] { true, true }, new[] { beep(20000), beep(20000) });
+            Assert.NotEqual(beep(jisi.intUP_CVRING_ALW), beep(jisi.intUP_CVRING_ALW));
+            Assert.Equal("1", fx.Ui(() => mark.Text));
         }
     }
 }

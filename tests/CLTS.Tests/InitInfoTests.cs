@@ -39,47 +39,51 @@ namespace CLTS.Tests
         }
 
         [Fact]
-        public void InterlockLightsShowTheStoredStates_AndKeys8To10ActOnTheirZones()
+        public void InterlockLightsShowTheStoredStates()
+        {
+            // After start: the piler (DAPU02) is stored released, the depiler (DAPU01) set.
+            Assert.Equal(Color.DarkOrange, fx.Ui(() => TestUtil.Get<Label>(fx.Screen, "lbl_IL_Pick").BackColor));
+            Assert.Equal(Color.LawnGreen, fx.Ui(() => TestUtil.Get<Label>(fx.Screen, "lbl_IL_Car").BackColor));
+        }
+
+        // Keys 8 to 10 ask first (their light: orange asks to set, green to release), then act on their zone. Only the
+        // piler's request is sent: OnOffTcEdit knows the header of kind 0 only (the depiler and scarfing keys pass 1), and
+        // SeekMachineZone knows only the DAPU zones, so ABSB01 is never found.
+        [Theory]
+        [InlineData("8", "lbl_IL_Pick", DialogResult.Yes, "파일러 I/L 설정", "DAPU02 파일러 인터락 설정 요청되었습니다", "YCR201DAPU02L")]
+        [InlineData("8", "lbl_IL_Pick", DialogResult.No, "파일러 I/L 설정", "", null)]
+        [InlineData("9", "lbl_IL_Car", DialogResult.Yes, "디파일러 I/L 해제", "DAPU01 디파일러 인터락 해제 요청되었습니다", null)]
+        [InlineData("10", "lbl_IL_Sca", DialogResult.Yes, "스카핑 I/L 해제", "초기정보에 핸드스카핑 인터락 구간이 없습니다", null)]
+        public void InterlockKeys_AfterConfirmation_ActOnTheirZones(string no, string light, DialogResult answer, string asked, string msg, string tail)
         {
             var s = fx.Screen;
-            // After start: the piler (DAPU02) is stored released, the depiler (DAPU01) set.
-            Assert.Equal(Color.DarkOrange, fx.Ui(() => TestUtil.Get<Label>(s, "lbl_IL_Pick").BackColor));
-            Assert.Equal(Color.LawnGreen, fx.Ui(() => TestUtil.Get<Label>(s, "lbl_IL_Car").BackColor));
-
-            var lights = new[] { "lbl_IL_Pick", "lbl_IL_Car", "lbl_IL_Sca" };
-            var saved = fx.Ui(() => System.Array.ConvertAll(lights, l => TestUtil.Get<Label>(s, l).BackColor));
             var sent = new List<string>();
-            TransEventHandler cap = e => sent.Add(e.TransMsg);
+            string caption = null;
+            TransEventHandler cap = e => { if (!e.TransMsg.StartsWith("SRCRN01")) sent.Add(e.TransMsg); };
+            var saved = fx.Ui(() => TestUtil.Get<Label>(s, light).BackColor);
             EventTrans.transHmiTcp += cap;
             try
             {
-                // A grey light asks no confirmation, so the keys go straight to their zone.
-                string Key(string no, string light)
+                fx.Ui(() =>
                 {
-                    return fx.Ui(() =>
-                    {
-                        TestUtil.Get<Label>(s, light).BackColor = Color.Gray;
-                        TestUtil.Set(s, "mach_gbn", 0);          // as after a job at the piler
-                        TestUtil.Call(s, "KeyEdit", no, false);
-                        return TestUtil.Text(s, "Local_Msg");
-                    });
+                    TestUtil.Get<Label>(s, light).BackColor = no == "8" ? Color.DarkOrange : Color.LawnGreen;
+                    TestUtil.Get<Control>(s, "Local_Msg").Text = "";
+                    TestUtil.Set(s, "mach_gbn", -1);        // as the sample pick-up order (yard CA0101) leaves it
+                });
+                TestUtil.Modal<Form>(fx, () => TestUtil.Call(s, "KeyEdit", no, false), box => { caption = box.Text; box.DialogResult = answer; });
+                Assert.Equal(asked, caption);
+                Assert.EndsWith(msg, fx.Ui(() => TestUtil.Text(s, "Local_Msg")));
+                if (tail == null) Assert.Empty(sent);
+                else
+                {
+                    Assert.StartsWith(Common.strSndHeader8, Assert.Single(sent));
+                    Assert.EndsWith(tail, sent[0]);
                 }
-                // Piler: DAPU02 is released, so a lock request goes to the host.
-                Assert.Contains("DAPU02 파일러 인터락 설정 요청되었습니다", Key("8", "lbl_IL_Pick"));
-                Assert.Single(sent);
-                Assert.StartsWith(Common.strSndHeader8, sent[0]);
-                Assert.EndsWith("YCR201DAPU02L", sent[0]);
-                // Depiler: DAPU01 is set, so a release is asked, but OnOffTcEdit refuses its header kind 1 and sends nothing.
-                Assert.Contains("DAPU01 디파일러 인터락 해제 요청되었습니다", Key("9", "lbl_IL_Car"));
-                Assert.Single(sent);
-                // Scarfing: SeekMachineZone knows only the DAPU zones, so ABSB01 is never found and nothing is sent.
-                Assert.Contains("초기정보에 핸드스카핑 인터락 구간이 없습니다", Key("10", "lbl_IL_Sca"));
-                Assert.Single(sent);
             }
             finally
             {
                 EventTrans.transHmiTcp -= cap;
-                fx.Ui(() => { for (int i = 0; i < lights.Length; i++) TestUtil.Get<Label>(s, lights[i]).BackColor = saved[i]; });
+                fx.Ui(() => TestUtil.Get<Label>(s, light).BackColor = saved);
             }
         }
     }

@@ -18,7 +18,7 @@ namespace CLTS.Tests
         }
 
         // STX + 23-byte frame (8 hex digits at 14..21, ETX at 22); the next STX closes the frame.
-        static void SendFrame(TcpClient c, int raw)
+        internal static void SendFrame(TcpClient c, int raw)
         {
             byte[] b = Encoding.ASCII.GetBytes("\x02" + "GW000000000000" + raw.ToString("X8") + "\x03" + "\x02");
             c.GetStream().Write(b, 0, b.Length);
@@ -36,7 +36,8 @@ namespace CLTS.Tests
             var b = new byte[n];
             c.ReceiveTimeout = 5000;
             int got = 0;
-            while (got < n) got += c.GetStream().Read(b, got, n - got);
+            for (int r = 1; got < n && r > 0; got += r) r = c.GetStream().Read(b, got, n - got);
+            Assert.Equal(n, got);
             return Encoding.ASCII.GetString(b);
         }
 
@@ -59,6 +60,7 @@ namespace CLTS.Tests
                     Assert.True(Until(() => Common.intRecvDX == 1000 && Common.intDX == 50000 - 1000 + 7));
                     Assert.True(Common.intDxRcvCnt < 5);
                     lock (dx) Assert.Contains("PORT[" + port + "] 서버 접속 시도", hmi);
+                    dx.Stop();
                 }
             }
             finally { EventTrans.transDxHmi -= h; dx.Stop(); l.Stop(); }
@@ -83,9 +85,31 @@ namespace CLTS.Tests
                     Common.strLaserYDir = "+"; Common.intLaserYRevision1 = -5;
                     SendFrame(c, 0x1234);
                     Assert.True(Until(() => Common.intRecvDY == 0x1234 && Common.intDY == 0x1234 - 5));
+                    dy.Stop();
                 }
             }
             finally { dy.Stop(); l.Stop(); }
+        }
+
+        // A gateway that closes the link (a 0-byte read) is connected again.
+        [Fact]
+        public void ClosedByGateway_ConnectsAgain()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            var dy2 = new DyPort2();
+            try
+            {
+                Common.strLaserYDir2 = "+"; Common.intLaserYRevision2 = 0;
+                dy2.Start("127.0.0.1", ((IPEndPoint)l.LocalEndpoint).Port);
+                Accept(l).Close();
+                using (var c = Accept(l))
+                {
+                    SendFrame(c, 777);
+                    Assert.True(Until(() => Common.intDY2 == 777));
+                    dy2.Stop();
+                }
+            }
+            finally { dy2.Stop(); l.Stop(); }
         }
 
         [Fact]
@@ -111,6 +135,7 @@ namespace CLTS.Tests
                 {
                     SendFrame(c, 1000);
                     Assert.True(Until(() => Common.intDZ2 == 503 && Common.bDzStat2));
+                    dz2.Stop();
                 }
             }
             finally { Common.dblDZcal = 1; dz.Stop(); dz2.Stop(); l.Stop(); l2.Stop(); }
@@ -127,7 +152,7 @@ namespace CLTS.Tests
         [Fact]
         public void LoadStartsDz_AndPlcCDSendReachesCollisionPlc()
         {
-            Assert.True(TestUtil.Get<bool>(fx.Screen.GzSs, "m_isRunning"), "Load must start GzSs");
+            Assert.Equal(TestUtil.Get<int>(fx.Screen, "intDzPort"), TestUtil.Get<int>(fx.Screen.GzSs, "m_ServerPort"));   // Load started GzSs
             var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             try

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace CLTS.Tests
 {
-    /// <summary>The screen's controls (InitializeComponent), the job grid and the three dialogs it opens.</summary>
+    /// <summary>The screen's controls, the job grid, the job list, the link monitor, the height reset, the test box and exit.</summary>
     [Collection("screen")]
     public class ScreenTests
     {
@@ -74,92 +74,95 @@ namespace CLTS.Tests
             TestUtil.Call(c, "OnClick", EventArgs.Empty);
         }
 
-        /// <summary>
-        /// Puts three orders in the job list, clicks the list title (which opens CrJisiList modally),
-        /// lets drive make the choice from a timer inside the dialog, and returns what went to the host.
-        /// </summary>
-        List<string> ChooseFromList(Action<CrJisiList, ListView> drive)
+        /// <summary>A sample host telegram (stubs/yard/telegrams) in as the host link hands it on; edit changes it first.</summary>
+        public static void HostIn(string file, Func<string, string> edit = null)
         {
-            var sent = new List<string>();
-            TransEventHandler cap = a => { lock (sent) sent.Add(a.TransMsg); };
-            var list = fx.Screen.List;
-            for (int i = 0; i < 3; i++)
+            string line = TelegramTests.Sample(file)[0];
+            if (edit != null) line = edit(line);
+            EventTrans.OnTransTcpHmi(new TransEventArgs { TransMsg = line, TransByte = System.Text.Encoding.Default.GetBytes(line) });
+        }
+
+        /// <summary>Clicks a control of the screen on the UI thread, as the operator does.</summary>
+        static void Press(HmiScreen s, string control)
+        {
+            TestUtil.Call(TestUtil.Get<Control>(s, control), "OnClick", EventArgs.Empty);
+        }
+
+        [Fact]
+        public void JobListIn_TitleBlinksWhileOrdersWait()
+        {
+            var s = fx.Screen;
+            HostIn("joblist.txt");
+            bool was = Common.bTcpStat;
+            Common.bTcpStat = true;
+            var c = fx.Ui(() =>
             {
-                list.strCR_OP_INDI_ID[i] = "ORD" + i; list.strSCHE_CD[i] = "SC" + i;
-                list.strMATL_NO[i] = "MAT" + i; list.strPI_DAN[i] = (i + 1).ToString();
-            }
+                var seen = new List<Color>();
+                for (int i = 0; i < 4; i++)
+                {
+                    if (i == 3) s.List.TcClear();
+                    TestUtil.Call(s, "timer1_Tick", null, EventArgs.Empty);
+                    seen.Add(TestUtil.Get<Label>(s, "lblJisiListTitle").BackColor);
+                }
+                return seen;
+            });
+            Common.bTcpStat = was;
+            Assert.Equal(new[] { Color.DarkOrange, Color.LawnGreen }, new[] { c[0], c[1] }.OrderBy(x => x.Name));
+            Assert.Equal(c[0], c[2]);
+            Assert.Equal(Color.LightGray, c[3]);
+        }
+
+        // A click on the list title opens CrJisiList modally: one order chosen sends the choice, several the piling telegram,
+        // a cancel nothing.
+        [Theory]
+        [InlineData("btnSelect_Click", new[] { 3 }, "CM1PB09YCR2011WS2400014C24013100000000014S", "일반 작업을 선택하였습니다")]
+        [InlineData("btnPiling_Click", new[] { 0, 2 }, "CM1PB10YCR2012 PC24013100000000011PL240131002101C24013100000000013PL240131002302", "파일링 작업을 선택하였습니다")]
+        [InlineData("btnCancel_Click", new int[0], null, "작업지시 선택 취소되었습니다")]
+        public void ListChoice_SendsOneOrPilingOrNothing(string button, int[] rows, string tc, string msg)
+        {
+            var s = fx.Screen;
+            var sent = new List<string>();
+            TransEventHandler cap = a => { if (!a.TransMsg.StartsWith("SRCRN01")) lock (sent) sent.Add(a.TransMsg.Remove(7, 23).TrimEnd()); };
+            Common.strMode = "1"; Common.strJobState = "wait";
+            HostIn("joblist.txt");
             EventTrans.transHmiTcp += cap;
             try
             {
-                fx.Ui(() =>
+                TestUtil.Modal<CrJisiList>(fx, () => Press(s, "lblJisiListTitle"), d =>
                 {
-                    var t = new Timer { Interval = 50 };
-                    t.Tick += (o, e) =>
-                    {
-                        var d = Application.OpenForms.OfType<CrJisiList>().FirstOrDefault();
-                        if (d == null) return;
-                        t.Stop();
-                        try { drive(d, TestUtil.Get<ListView>(d, "lvList")); }
-                        finally { d.Close(); }
-                    };
-                    t.Start();
-                    TestUtil.Call(TestUtil.Get<Label>(fx.Screen, "lblJisiListTitle"), "OnClick", EventArgs.Empty);
-                    t.Dispose();
+                    var lv = TestUtil.Get<ListView>(d, "lvList");
+                    Assert.Equal(4, lv.Items.Count);
+                    foreach (int r in rows) lv.Items[r].Selected = true;
+                    TestUtil.Call(d, button, null, EventArgs.Empty);
                 });
             }
-            finally { EventTrans.transHmiTcp -= cap; list.TcClear(); }
-            return sent;
-        }
-
-        [Fact]
-        public void ListChoiceOfTwoOrders_FillsPiling_AndSendsPilingTelegram()
-        {
-            var s = fx.Screen;
-            var sent = ChooseFromList((d, lv) =>
-            {
-                Assert.Equal(3, lv.Items.Count);
-                lv.Items[0].Selected = true;
-                lv.Items[2].Selected = true;
-                TestUtil.Call(d, "btnPiling_Click", null, EventArgs.Empty);
-            });
-            Assert.Equal(2, CrJisiList.intseletGridGasNum);
-            Assert.Equal("P", CrJisiList.strPILING_GP);
-            Assert.Equal(new[] { "ORD0", "ORD2", "", "", "" }, s.PIL_ID);
-            Assert.Equal(new[] { "MAT0", "MAT2", "", "", "" }, s.PIL_NO);
-            Assert.Equal(new[] { "1", "3", "", "", "" }, s.PIL_DAN);
-            Assert.Equal(2, s.PIL_NUM);
-            Assert.Equal("P", s.PIL_GBN);
-            var tc = Assert.Single(sent);
-            Assert.StartsWith(Common.strSndHeader10, tc);
-            Assert.Contains("ORD2", tc);
-            fx.Ui(() => TestUtil.Call(s, "PilingDataClear"));
-        }
-
-        [Fact]
-        public void ListCancelled_SendsNothing()
-        {
-            var sent = ChooseFromList((d, lv) => TestUtil.Call(d, "btnCancel_Click", null, EventArgs.Empty));
-            Assert.Equal(100, CrJisiList.intSeletGrid);
-            Assert.Empty(sent);
-            Assert.Contains("작업지시 선택 취소되었습니다", fx.Ui(() => TestUtil.Text(fx.Screen, "Local_Msg")));
+            finally { EventTrans.transHmiTcp -= cap; fx.Ui(() => { s.List.TcClear(); TestUtil.Call(s, "PilingDataClear"); }); }
+            Assert.Equal(tc == null ? new string[0] : new[] { tc }, sent);
+            Assert.EndsWith(msg, fx.Ui(() => TestUtil.Text(s, "Local_Msg")));
         }
 
         [Theory]
-        [InlineData("btnNum3", 3)]
-        [InlineData("btnCancel", 0)]
-        public void SheetDialog_HoldsChoiceOrZero(string button, int sheets)
+        [InlineData("C24013100000000001", "wait")]      // the cancelled order is in the list: back to wait
+        [InlineData("C24013100000000099", "up")]
+        public void PendingCancel_MatchingTheNextList_ReturnsCraneToWait(string firstId, string state)
         {
-            fx.Ui(() =>
+            var s = fx.Screen;
+            bool was = Common.bTcpStat;
+            HostIn("pickup.txt");
+            try
             {
-                Common.intUP_REQ_SH = 9;
-                using (var d = new UP_REQ_NUM())
-                {
-                    d.Show();
-                    ((Button)d.Controls[button]).PerformClick();
-                    d.Close();
-                }
-                Assert.Equal(sheets, Common.intUP_REQ_SH);
-            });
+                Common.bTcpStat = true;
+                fx.Ui(() => Press(s, "btn_SelectCancle"));      // sends the cancel of C24013100000000001 and keeps it pending
+                HostIn("joblist.txt", l => l.Replace("C24013100000000011", firstId));
+                Assert.Equal(state, Common.strJobState);
+                Assert.Equal(state == "up" ? "CA010102" : "", fx.Ui(() => TestUtil.Text(s, "lbl_NOW_JOB_UP")));
+            }
+            finally
+            {
+                Common.bTcpStat = was; Common.strJobState = "wait";
+                TestUtil.Set(s, "strSCHE_ID_Cancle", "");
+                fx.Ui(() => { TestUtil.Call(s, "DataClear"); TestUtil.Call(s, "PilingDataClear"); s.List.TcClear(); });
+            }
         }
 
         [Fact]
@@ -193,6 +196,80 @@ namespace CLTS.Tests
             EventTrans.OnTransTcpLog(new TransEventArgs { TransMsg = "송신 위치정보" });
             Assert.Equal("송신 지시요구 SIZE[ 40]", s.strSendMsg);
             s.strSendMsg = s.strRcvMsg = s.strRcvMsgPLC = s.strGzMsg = "";
+        }
+
+        [Theory]
+        [InlineData("btnDZLASER_INFO", false, DialogResult.Yes, "DZ")]
+        [InlineData("btnDZLASER_INFO2", false, DialogResult.Yes, "DZ2")]   // DZ2's link is not opened with one grab: no crash
+        [InlineData("btnDZLASER_INFO", false, DialogResult.No, null)]
+        [InlineData("btnDZLASER_INFO2", true, DialogResult.Yes, null)]   // orange: no reset offered
+        public void HeightReset_AfterConfirmation_SendsZeroToItsLaser(string button, bool orange, DialogResult answer, string link)
+        {
+            var s = fx.Screen;
+            var sent = new List<string>();
+            string asked = null;
+            TransEventHandler dz = e => sent.Add("DZ " + e.TransMsg), dz2 = e => sent.Add("DZ2 " + e.TransMsg);
+            EventTrans.transHmiDz += dz; EventTrans.transHmiDz2 += dz2;
+            try
+            {
+                fx.Ui(() => TestUtil.Get<Button>(s, button).BackColor = orange ? Color.DarkOrange : Color.LightGray);
+                TestUtil.Modal<Form>(fx, () => Press(s, button), box => { asked = box.Text; box.DialogResult = answer; });
+            }
+            finally
+            {
+                EventTrans.transHmiDz -= dz; EventTrans.transHmiDz2 -= dz2;
+                fx.Ui(() => TestUtil.Get<Button>(s, button).BackColor = Color.LightGray);
+            }
+            Assert.Equal(orange ? null : "높이값 초기화", asked);
+            Assert.Equal(link != null ? new[] { link + " \x02" + "0100030050100" + "\x03" + "5" } : new string[0], sent);
+        }
+
+        // The test box: number-pad arrows move the calculated position by 500; 3 and 4 then the test button put the
+        // crane on the pick-up or set-down target of the order.
+        [Theory]
+        [InlineData("", Keys.NumPad4, 29500, 5000, 0, 0)]
+        [InlineData("", Keys.NumPad6, 30500, 5000, 0, 0)]
+        [InlineData("", Keys.NumPad8, 30000, 5500, 0, 0)]
+        [InlineData("", Keys.NumPad2, 30000, 4500, 0, 0)]
+        [InlineData("3", Keys.None, 45000, 8000, 12000, 2500)]
+        [InlineData("4", Keys.None, 25000, 5000, 9000, 1500)]
+        public void TestBox_MovesTheCrane_OrPutsItOnTarget(string text, Keys key, int dx, int dy, int dy2, int dz)
+        {
+            var s = fx.Screen;
+            HostIn("pickup.txt");
+            try
+            {
+                Common.intDX = 30000; Common.intDY = 5000; Common.intDY2 = Common.intDZ = Common.intDZ2 = 0;
+                fx.Ui(() =>
+                {
+                    var box = TestUtil.Get<TextBox>(s, "textBox1");
+                    box.Text = text;
+                    if (key != Keys.None) TestUtil.Call(box, "OnKeyDown", new KeyEventArgs(key));
+                    else TestUtil.Get<Button>(s, "button1").PerformClick();
+                    box.Text = "";
+                });
+                Assert.Equal(new[] { dx, dy, dy2, dz, dz }, new[] { Common.intDX, Common.intDY, Common.intDY2, Common.intDZ, Common.intDZ2 });
+            }
+            finally
+            {
+                Common.strJobState = "wait";
+                fx.Ui(() => { TestUtil.Call(s, "DataClear"); TestUtil.Call(s, "PilingDataClear"); });
+            }
+        }
+
+        [Fact]
+        public void ExitButton_ClosesTheScreen()
+        {
+            var s = fx.Screen;
+            CloseReason? reason = null;
+            FormClosingEventHandler keep = (o, e) => { reason = e.CloseReason; e.Cancel = true; };   // keep the shared screen open
+            fx.Ui(() =>
+            {
+                s.FormClosing += keep;
+                try { TestUtil.Get<Button>(s, "button2").PerformClick(); }
+                finally { s.FormClosing -= keep; }
+            });
+            Assert.Equal(CloseReason.UserClosing, reason);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 namespace CLTS.Tests
@@ -11,14 +12,17 @@ namespace CLTS.Tests
     /// <summary>Telegram layouts: the sample host telegrams and the frames the screen sends.</summary>
     public class TelegramTests
     {
-        /// <summary>Non-comment lines of a sample file in stubs/yard/telegrams.</summary>
-        public static string[] Sample(string file)
+        /// <summary>The repository's folder (the one holding stubs/).</summary>
+        public static string Root()
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(dir.FullName, "stubs/yard/telegrams"))) dir = dir.Parent;
-            return File.ReadAllLines(Path.Combine(dir.FullName, "stubs/yard/telegrams", file))
-                .Where(l => l.Length > 0 && !l.StartsWith("#")).ToArray();
+            return dir.FullName;
         }
+
+        /// <summary>Non-comment lines of a sample file in stubs/yard/telegrams.</summary>
+        public static string[] Sample(string file) =>
+            File.ReadAllLines(Path.Combine(Root(), "stubs/yard/telegrams", file)).Where(l => l.Length > 0 && !l.StartsWith("#")).ToArray();
 
         static readonly Dictionary<string, Type[]> Classes = new Dictionary<string, Type[]>
         {
@@ -35,19 +39,12 @@ namespace CLTS.Tests
             return name.Length > 1 ? ((Array)v).GetValue(int.Parse(name[1].TrimEnd(']'))) : v;
         }
 
-        // Each frame fills its class exactly (the length field matches the layout), and a field
-        // deep in the frame lands where the screen reads it, trimmed and converted; TcClear then
-        // blanks it again.
+        // Each frame fills its class exactly (length field = layout), a field deep in it lands where the screen
+        // reads it, trimmed and converted; TcClear blanks it again.
         [Theory]
-        [InlineData("pickup.txt", "intUP_CVRING_ALW", "45000")]
-        [InlineData("pickup.txt", "dblMAT_THK[0]", "25")]
         [InlineData("pickup.txt", "strYD_FROM_STL_NO[3]", "PL2401310002")]
-        [InlineData("pickup.txt", "intCAR_REM_SHT", "4")]
-        [InlineData("setdown.txt", "strYD_TO_LOC[3]", "CB020101")]
         [InlineData("setdown.txt", "intDOWN_HEIT_ALW_MIN", "100")]
-        [InlineData("cancel.txt", "strSystem", "D")]
         [InlineData("reply-refused.txt", "strMSG", "PICK-UP RESULT REFUSED: LOCATION MISMATCH")]
-        [InlineData("guide.txt", "strOPERATION_SOURCE", "CA0101")]
         [InlineData("joblist.txt", "strPI_DAN[2]", "02")]
         [InlineData("joblist.txt", "strCR_OP_INDI_ID[4]", "")]
         public void SampleTelegramsFillTheFieldsTheScreenReads(string file, string field, string expected)
@@ -87,36 +84,107 @@ namespace CLTS.Tests
         }
     }
 
-    /// <summary>Telegrams as the screen joins them: host and PLC frames in, buggy stop out.</summary>
+    /// <summary>Telegrams as the screen joins them: host (job orders, replies, guides) and PLC frames in, buggy stop out.</summary>
     [Collection("screen")]
     public class TelegramScreenTests
     {
         readonly ScreenFixture fx;
 
-        public TelegramScreenTests(ScreenFixture fx)
-        {
-            this.fx = fx;
-        }
+        public TelegramScreenTests(ScreenFixture fx) { this.fx = fx; }
 
-        string Text(string control)
+        string Text(string control) => fx.Ui(() => TestUtil.Text(fx.Screen, control));
+
+        static readonly string[] JobLabels = { "lbl_NOW_JOB_NAME", "lbl_NOW_JOB_UP", "lbl_NOW_JOB_DOWN", "lbl_SLAB_NO1",
+            "lbl_SLAB_NO1_THICK", "lbl_TR_STOP_LOC", "lbl_CARJOB_INFO_GBN", "lbl_CARJOB_INFO_NUM", "lbl_CARJOB_INFO_TERM", "lbl_CRANE_LOCATION_TARGET_DX" };
+
+        // Pick-up (1, W) and set-down (2, 3) orders: state, message, job labels (slab, car job, target), tolerance,
+        // grid, bed plan.
+        static readonly Dictionary<string, string[]> Orders = new Dictionary<string, string[]>
         {
-            return fx.Ui(() => TestUtil.Text(fx.Screen, control));
-        }
+            { "pickup", new[] { "up", "권상", "YARD TO CAR|CA010102|DAPU0101|PL2401310001|25.000|일반작업|제품출하차량|12GA3456|4|45.00",
+                "intPickTolDx", "45300/44700", "PL2401310001,", "PL2401300007,PL2401310001,," } },
+            { "setdown", new[] { "down", "권하", "PILER TO YARD|DAPU0201|CB020101|PL2401310011|20.000|횡행 작업|구내운송차량||0|52.00",
+                "intPutTolDx", "52300/51700", "PL2401310011,권하 베드 선택", "PL2401290001,CB020102,CB020103,CB020101" } },
+        };
 
         [Theory]
-        [InlineData("pickup.txt", "wait", "up", "lbl_NOW_JOB_UP", "CA010102")]
-        [InlineData("setdown.txt", "wait", "down", "lbl_TR_STOP_LOC", "횡행 작업")]
-        [InlineData("cancel.txt", "up", "wait", "Sever_Msg", "요청(수신)받은 작업이 취소 되었습니다")]
-        [InlineData("reply-refused.txt", "up", "up", "Local_Msg", "PICK-UP RESULT REFUSED: LOCATION MISMATCH")]
-        [InlineData("reply-J.txt", "down", "wait", "Sever_Msg", "크레인 작업정보 대기상태로 변경 되었습니다")]
-        public void HostTelegramsReachTheScreen(string file, string before, string after, string control, string text)
+        [InlineData("pickup.txt")]
+        [InlineData("pickup-W.txt")]
+        [InlineData("setdown.txt")]
+        [InlineData("setdown-3.txt")]
+        public void JobOrderFillsTheScreen(string file)
         {
+            var s = fx.Screen;
+            var e = Orders[file.Split('.', '-')[0]];
+            Common.strJobState = "wait";
+            fx.Ui(() => TestUtil.Call(s, "PilingDataClear"));   // an order leaves grid rows 2-5 as they were
+            ScreenTests.HostIn(file);
+
+            Assert.Equal(e[0], Common.strJobState);
+            Assert.EndsWith(e[1] + " 작업지시를 수신 하였습니다", Text("Sever_Msg"));
+            Assert.Equal(e[2], fx.Ui(() => string.Join("|", JobLabels.Select(c => TestUtil.Text(s, c)))));
+            Assert.Equal(e[4], TestUtil.Get<int>(s, e[3] + "Plus") + "/" + TestUtil.Get<int>(s, e[3] + "Minus"));
+            var g = TestUtil.Get<C1.Win.C1FlexGrid.C1FlexGrid>(s, "GridSchJisi");
+            Assert.Equal(e[5], fx.Ui(() => g[1, 4] + "," + g[2, 3]));
+            Assert.Equal(e[6], fx.Ui(() => string.Join(",", TestUtil.Get<Label[]>(s, "lblblock").Where(l => l.Visible).Select(l => l.Text))));
+        }
+
+        // Cancel (system D), finished (4), wait (C), unknown type and replies over a pick-up order: state, message
+        // (a refusal's on the local line), order cleared or not.
+        [Theory]
+        [InlineData("cancel.txt", "up", "wait", "요청(수신)받은 작업이 취소 되었습니다", true)]
+        [InlineData("finished.txt", "down", "wait", "권하 작업완료 수신 받았습니다", true)]
+        [InlineData("wait.txt", "up", "wait", "작업정보 대기 수신 받았습니다", true)]
+        [InlineData("unknown-type.txt", "up", "up", "정의되지 않은 작업진행 상태입니다", true)]
+        [InlineData("reply-U.txt", "up", "down", "권상실적 처리 정상처리 되었습니다", false)]
+        [InlineData("reply-D.txt", "down", "wait", "권하실적 처리 정상처리 되었습니다", true)]
+        [InlineData("reply-F.txt", "down", "wait", "강제 권하실적 처리 정상처리 되었습니다", true)]
+        [InlineData("reply-J.txt", "down", "wait", "크레인 작업정보 대기상태로 변경 되었습니다", true)]
+        [InlineData("reply-B.txt", "up", "up", "처리결과 응답을 수신 하였습니다", false)]
+        [InlineData("reply-E.txt", "up", "up", "처리결과 응답을 수신 하였습니다", false)]
+        [InlineData("reply-refused.txt", "up", "up", "PICK-UP RESULT REFUSED: LOCATION MISMATCH", false)]
+        public void HostTelegramsReachTheScreen(string file, string before, string after, string text, bool cleared)
+        {
+            ScreenTests.HostIn("pickup.txt");
+            fx.Ui(() => TestUtil.Get<Control>(fx.Screen, "Local_Msg").Text = "");
             Common.strJobState = before;
-            string line = TelegramTests.Sample(file)[0];
-            EventTrans.OnTransTcpHmi(new TransEventArgs { TransMsg = line, TransByte = Encoding.Default.GetBytes(line) });
+            ScreenTests.HostIn(file);
 
             Assert.Equal(after, Common.strJobState);
-            Assert.EndsWith(text, Text(control));
+            Assert.EndsWith(text, Text("Sever_Msg") + Text("Local_Msg"));
+            Assert.Equal(cleared ? "" : "YARD TO CAR", Text("lbl_NOW_JOB_NAME"));
+        }
+
+        // Fault (R) and mode (M) replies flip their state each time; the first one also clears the job.
+        [Theory]
+        [InlineData("reply-R.txt", "strFault", "R", "B", "크레인 고장 처리", "크레인 고장복구 처리")]
+        [InlineData("reply-M.txt", "strMode", "1", "2", "OFF-LINE 변경 처리", "ON-LINE 변경 처리")]
+        public void FaultAndModeRepliesFlipTheirStateEachTime(string file, string field, string from, string to, string first, string second)
+        {
+            var f = typeof(Common).GetField(field);
+            f.SetValue(null, from);
+            ScreenTests.HostIn("pickup.txt");
+            ScreenTests.HostIn(file);
+            Assert.Equal(new[] { to, "wait", "" }, new[] { (string)f.GetValue(null), Common.strJobState, Text("lbl_NOW_JOB_NAME") });
+            Assert.EndsWith(first + " 되었습니다", Text("Sever_Msg"));
+
+            ScreenTests.HostIn(file);
+            Assert.Equal(from, (string)f.GetValue(null));
+            Assert.EndsWith(second + " 되었습니다", Text("Sever_Msg"));
+        }
+
+        // A guide's yard, bay, type and mode (unknown ones as errors) and source, in a message box.
+        [Theory]
+        [InlineData("11", "BOOK IN START")]
+        [InlineData("22", "BOOK OUT END")]
+        [InlineData("30", "BOOK 에러 MODE 에러")]
+        public void GuideShowsItsTextInAMessageBox(string typeMode, string text)
+        {
+            var shown = new List<string>();
+            TestUtil.Modal<Form>(fx, () => ScreenTests.HostIn("guide.txt", l => l.Substring(0, 38) + typeMode + l.Substring(40)),
+                box => shown.Add(TestUtil.Get<string>(box, "msgbox_text")));
+            Assert.Equal(new[] { "C야드 B동 " + text + " 저장위치:CA0101" }, shown);
+            Assert.EndsWith("가이드 정보를 수신 하였습니다", Text("Sever_Msg"));
         }
 
         [Theory]
@@ -143,14 +211,8 @@ namespace CLTS.Tests
             var sent = new List<string>();
             TransEventHandler h = e => sent.Add(e.TransMsg);
             EventTrans.transHmiTcp += h;
-            try
-            {
-                fx.Ui(() => TestUtil.Call(fx.Screen, "btnNO1_BGY_STOP_Click", null, EventArgs.Empty));
-            }
-            finally
-            {
-                EventTrans.transHmiTcp -= h;
-            }
+            try { fx.Ui(() => TestUtil.Call(fx.Screen, "btnNO1_BGY_STOP_Click", null, EventArgs.Empty)); }
+            finally { EventTrans.transHmiTcp -= h; }
 
             string f = Assert.Single(sent);
             Assert.Equal("HMI1S03" + DateTime.Now.ToString("yyyy/MM/dd") + "I0012YCR201DABG01", f.Substring(0, 17) + f.Substring(25));

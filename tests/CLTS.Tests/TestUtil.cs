@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -77,6 +80,32 @@ namespace CLTS.Tests
         public static string Text(object o, string control)
         {
             return Get<Control>(o, control).Text;
+        }
+
+        /// <summary>
+        /// Runs open on the UI thread while a timer hands each modal form of type T it opens (a MessageBox is a Form
+        /// under Mono), in turn, to drive and closes it; a failure in drive is thrown once open has returned.
+        /// </summary>
+        public static void Modal<T>(ScreenFixture fx, Action open, Action<T> drive) where T : Form
+        {
+            var done = new List<Form>();
+            ExceptionDispatchInfo err = null;
+            fx.Ui(() =>
+            {
+                var t = new System.Windows.Forms.Timer { Interval = 50 };
+                t.Tick += (o, e) =>
+                {
+                    var d = Application.OpenForms.OfType<T>().FirstOrDefault(f => f != fx.Screen && f.Modal && !done.Contains(f));
+                    if (d == null) return;
+                    done.Add(d);
+                    try { drive(d); }
+                    catch (Exception x) { err = err ?? ExceptionDispatchInfo.Capture(x); }
+                    finally { d.Close(); }
+                };
+                t.Start();
+                try { open(); } finally { t.Dispose(); }
+            });
+            if (err != null) err.Throw();
         }
     }
 }
