@@ -86,9 +86,9 @@ def host(name, conn):
                 n = 30 + int(buf[26:30])
                 if len(buf) < n:
                     break
-                if last.get(buf[:7]) != buf[:n]:   # a telegram repeated unchanged (position reports) is not printed again
+                if last.get(buf[:7]) != buf[30:n]:   # a body repeated unchanged (position reports) is not printed again
                     say('%s <- %s %s' % (name, buf[:7], buf[30:n]))
-                last[buf[:7]], buf = buf[:n], buf[n:]
+                last[buf[:7]], buf = buf[30:n], buf[n:]
     finally:
         with lock:
             hosts.remove(conn)

@@ -22,16 +22,20 @@ namespace CLTS.Tests
             return cond();
         }
 
+        // The link reconnects whenever its peer goes away (SocketRecv's catch), so the test's host
+        // and link stay up, idle, for the rest of the run instead of retrying in the background.
+        static readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        static readonly SocketClient link = new SocketClient();
+        static TcpClient host;
+
         [Fact]
         public void HostFramesForThisCraneReachTheScreenAndScreenFramesReachTheHost()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             var got = new System.Collections.Generic.List<string>();
             TransEventHandler h = a => { lock (got) if (a.TransByte != null) got.Add(a.TransMsg); };
             EventTrans.transTcpHmi += h;
-            var link = new SocketClient();
             string saved = Common.strCraneNo;
             try
             {
@@ -39,40 +43,37 @@ namespace CLTS.Tests
                 Common.bPickPutUsed = true;
                 IChatPeer peer = link;
                 Assert.True(peer.Start("127.0.0.1", port));
-                using (var host = listener.AcceptTcpClient())
+                host = listener.AcceptTcpClient();
+                var s = host.GetStream();
+                Assert.True(WaitFor(() => Common.bTcpStat));
+                // Another crane's order is dropped; this crane's order arrives whole and, being
+                // a new order, clears the reported flag.
+                foreach (var f in new[] { Frame("YPPMS01", "I", "YCR202" + "OTHER"), Frame("YPPMS01", "I", "YCR201" + "ORDER1") })
                 {
-                    var s = host.GetStream();
-                    Assert.True(WaitFor(() => Common.bTcpStat));
-                    // Another crane's order is dropped; this crane's order arrives whole and, being
-                    // a new order, clears the reported flag.
-                    foreach (var f in new[] { Frame("YPPMS01", "I", "YCR202" + "OTHER"), Frame("YPPMS01", "I", "YCR201" + "ORDER1") })
-                    {
-                        var b = Encoding.Default.GetBytes(f);
-                        s.Write(b, 0, b.Length);
-                        Thread.Sleep(200);
-                    }
-                    Assert.True(WaitFor(() => { lock (got) return got.Count > 0; }));
-                    Assert.Equal(new[] { Frame("YPPMS01", "I", "YCR201ORDER1") }, got.ToArray());
-                    Assert.False(Common.bPickPutUsed);
-
-                    // A pick-up result from the screen goes out unchanged and marks the order reported.
-                    string pick = Frame("CM1PB05", "I", "YCR201RESULT");
-                    EventTrans.OnTransHmiTcp(new TransEventArgs { TransMsg = pick });
-                    var buf = new byte[pick.Length];
-                    int n = 0;
-                    s.ReadTimeout = 5000;
-                    while (n < buf.Length) n += s.Read(buf, n, buf.Length - n);
-                    Assert.Equal(pick, Encoding.Default.GetString(buf));
-                    Assert.True(Common.bPickPutUsed);
+                    var b = Encoding.Default.GetBytes(f);
+                    s.Write(b, 0, b.Length);
+                    Thread.Sleep(200);
                 }
+                Assert.True(WaitFor(() => { lock (got) return got.Count > 0; }));
+                Assert.Equal(new[] { Frame("YPPMS01", "I", "YCR201ORDER1") }, got.ToArray());
+                Assert.False(Common.bPickPutUsed);
+
+                // A pick-up result from the screen goes out unchanged (between the screen's own
+                // position reports) and marks the order reported.
+                string pick = Frame("CM1PB05", "I", "YCR201RESULT");
+                Common.bTcpStat = true;   // shared: the screen's own host link, retrying, clears it
+                EventTrans.OnTransHmiTcp(new TransEventArgs { TransMsg = pick });
+                var seen = new StringBuilder();
+                var buf = new byte[4096];
+                s.ReadTimeout = 5000;
+                for (int n = 1; n > 0 && !seen.ToString().Contains(pick); ) seen.Append(Encoding.Default.GetString(buf, 0, n = s.Read(buf, 0, buf.Length)));
+                Assert.Contains(pick, seen.ToString());
+                Assert.True(Common.bPickPutUsed);
             }
             finally
             {
                 EventTrans.transTcpHmi -= h;
                 EventTrans.transHmiTcp -= link.HmiRecv;
-                link.SocketClose();
-                link.Stop();
-                listener.Stop();
                 Common.strCraneNo = saved;
             }
         }

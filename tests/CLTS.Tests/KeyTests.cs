@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
@@ -158,7 +157,7 @@ namespace CLTS.Tests
             finally { Done(); }
         }
 
-        // Forced pick-up asks for the sheets in UP_REQ_NUM (closed from a timer), with the bed chosen (key 6).
+        // Forced pick-up asks for the sheets in UP_REQ_NUM (driven by TestUtil.Modal), with the bed chosen (key 6).
         [Theory]
         [InlineData("btnNum3", "강제 권상위치를 요청하였습니다")]
         [InlineData("btnCancel", "작업매수 선택이 취소되었습니다")]
@@ -168,17 +167,7 @@ namespace CLTS.Tests
             var sent = Sent(() =>
             {
                 Beds("6");
-                var t = new Timer { Interval = 50 };
-                t.Tick += (o, e) =>
-                {
-                    var d = Application.OpenForms.OfType<UP_REQ_NUM>().FirstOrDefault();
-                    if (d == null) return;
-                    t.Stop();
-                    ((Button)d.Controls[button]).PerformClick();
-                };
-                t.Start();
-                Click("btn_FORCE_TAKE_UP");
-                t.Dispose();
+                TestUtil.Modal<UP_REQ_NUM>(fx, () => Click("btn_FORCE_TAKE_UP"), d => ((Button)d.Controls[button]).PerformClick());
             });
             Assert.EndsWith(msg, Local);
             if (button == "btnCancel") Assert.Empty(sent);
