@@ -1279,7 +1279,7 @@ namespace CLTS
             this.btn_IL_Sca.Location = new Point(428, 34);
             this.btn_IL_Sca.Name = "btn_IL_Sca";
             this.btn_IL_Sca.Size = new Size(206, 30);
-            this.btn_IL_Sca.Text = "스카핑 인터락";
+            this.btn_IL_Sca.Text = "스카핑";
             // 
             // pnlCrane
             // 

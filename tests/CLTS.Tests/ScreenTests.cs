@@ -74,7 +74,7 @@ namespace CLTS.Tests
             TestUtil.Call(c, "OnClick", EventArgs.Empty);
         }
 
-        /// <summary>A sample host telegram (stubs/yard/telegrams) in as the host link hands it on; edit changes it first.</summary>
+        /// <summary>A sample host telegram in as the host link hands it on; edit changes it first.</summary>
         public static void HostIn(string file, Func<string, string> edit = null)
         {
             string line = TelegramTests.Sample(file)[0];
@@ -82,10 +82,15 @@ namespace CLTS.Tests
             EventTrans.OnTransTcpHmi(new TransEventArgs { TransMsg = line, TransByte = System.Text.Encoding.Default.GetBytes(line) });
         }
 
-        /// <summary>Clicks a control of the screen on the UI thread, as the operator does.</summary>
         static void Press(HmiScreen s, string control)
         {
             TestUtil.Call(TestUtil.Get<Control>(s, control), "OnClick", EventArgs.Empty);
+        }
+
+        void ClearJob()
+        {
+            Common.strJobState = "wait";
+            fx.Ui(() => { TestUtil.Call(fx.Screen, "DataClear"); TestUtil.Call(fx.Screen, "PilingDataClear"); fx.Screen.List.TcClear(); });
         }
 
         [Fact]
@@ -95,17 +100,12 @@ namespace CLTS.Tests
             HostIn("joblist.txt");
             bool was = Common.bTcpStat;
             Common.bTcpStat = true;
-            var c = fx.Ui(() =>
+            var c = fx.Ui(() => Enumerable.Range(0, 4).Select(i =>
             {
-                var seen = new List<Color>();
-                for (int i = 0; i < 4; i++)
-                {
-                    if (i == 3) s.List.TcClear();
-                    TestUtil.Call(s, "timer1_Tick", null, EventArgs.Empty);
-                    seen.Add(TestUtil.Get<Label>(s, "lblJisiListTitle").BackColor);
-                }
-                return seen;
-            });
+                if (i == 3) s.List.TcClear();
+                TestUtil.Call(s, "timer1_Tick", null, EventArgs.Empty);
+                return TestUtil.Get<Label>(s, "lblJisiListTitle").BackColor;
+            }).ToList());
             Common.bTcpStat = was;
             Assert.Equal(new[] { Color.DarkOrange, Color.LawnGreen }, new[] { c[0], c[1] }.OrderBy(x => x.Name));
             Assert.Equal(c[0], c[2]);
@@ -136,7 +136,7 @@ namespace CLTS.Tests
                     TestUtil.Call(d, button, null, EventArgs.Empty);
                 });
             }
-            finally { EventTrans.transHmiTcp -= cap; fx.Ui(() => { s.List.TcClear(); TestUtil.Call(s, "PilingDataClear"); }); }
+            finally { EventTrans.transHmiTcp -= cap; ClearJob(); }
             Assert.Equal(tc == null ? new string[0] : new[] { tc }, sent);
             Assert.EndsWith(msg, fx.Ui(() => TestUtil.Text(s, "Local_Msg")));
         }
@@ -157,12 +157,7 @@ namespace CLTS.Tests
                 Assert.Equal(state, Common.strJobState);
                 Assert.Equal(state == "up" ? "CA010102" : "", fx.Ui(() => TestUtil.Text(s, "lbl_NOW_JOB_UP")));
             }
-            finally
-            {
-                Common.bTcpStat = was; Common.strJobState = "wait";
-                TestUtil.Set(s, "strSCHE_ID_Cancle", "");
-                fx.Ui(() => { TestUtil.Call(s, "DataClear"); TestUtil.Call(s, "PilingDataClear"); s.List.TcClear(); });
-            }
+            finally { Common.bTcpStat = was; TestUtil.Set(s, "strSCHE_ID_Cancle", ""); ClearJob(); }
         }
 
         [Fact]
@@ -245,16 +240,12 @@ namespace CLTS.Tests
                     var box = TestUtil.Get<TextBox>(s, "textBox1");
                     box.Text = text;
                     if (key != Keys.None) TestUtil.Call(box, "OnKeyDown", new KeyEventArgs(key));
-                    else TestUtil.Get<Button>(s, "button1").PerformClick();
+                    else Press(s, "button1");
                     box.Text = "";
                 });
                 Assert.Equal(new[] { dx, dy, dy2, dz, dz }, new[] { Common.intDX, Common.intDY, Common.intDY2, Common.intDZ, Common.intDZ2 });
             }
-            finally
-            {
-                Common.strJobState = "wait";
-                fx.Ui(() => { TestUtil.Call(s, "DataClear"); TestUtil.Call(s, "PilingDataClear"); });
-            }
+            finally { ClearJob(); }
         }
 
         [Fact]
@@ -262,13 +253,8 @@ namespace CLTS.Tests
         {
             var s = fx.Screen;
             CloseReason? reason = null;
-            FormClosingEventHandler keep = (o, e) => { reason = e.CloseReason; e.Cancel = true; };   // keep the shared screen open
-            fx.Ui(() =>
-            {
-                s.FormClosing += keep;
-                try { TestUtil.Get<Button>(s, "button2").PerformClick(); }
-                finally { s.FormClosing -= keep; }
-            });
+            FormClosingEventHandler keep = (o, e) => { reason = e.CloseReason; e.Cancel = true; };   // the shared screen stays open
+            fx.Ui(() => { s.FormClosing += keep; Press(s, "button2"); s.FormClosing -= keep; });
             Assert.Equal(CloseReason.UserClosing, reason);
         }
     }
