@@ -35,12 +35,6 @@ namespace CLTS.Tests
         }
 
         /// <summary>A host job order from stubs/yard/telegrams, in as the host link hands it on.</summary>
-        void Order(string file)
-        {
-            string line = TelegramTests.Sample(file)[0];
-            EventTrans.OnTransTcpHmi(new TransEventArgs { TransMsg = line, TransByte = Encoding.Default.GetBytes(line) });
-        }
-
         void Key(char c) { TestUtil.Call(S, "OnKeyPress", new KeyPressEventArgs(c)); }
 
         void Click(string button) { TestUtil.Get<Button>(S, button).PerformClick(); }
@@ -70,7 +64,7 @@ namespace CLTS.Tests
         [InlineData("up", false, "권상실적을 송신 하였습니다")]
         public void PickUpKey_RefusedOutOfStateOrTolerance_ElseSentOnce(string state, bool onLimit, string msg)
         {
-            Order("pickup.txt");
+            TestUtil.HostIn("pickup.txt");
             try
             {
                 Common.strJobState = state; Common.strMode = "1";
@@ -98,7 +92,7 @@ namespace CLTS.Tests
         [InlineData("down", false, "67", "권하실적을 송신 하였습니다")]
         public void SetDownKey_NeedsDownStateToleranceAndDistinctBeds(string state, bool onLimit, string beds, string msg)
         {
-            Order("setdown.txt");
+            TestUtil.HostIn("setdown.txt");
             try
             {
                 Assert.Equal("권하 베드 선택", Cell(3));
@@ -122,7 +116,7 @@ namespace CLTS.Tests
         [Fact]
         public void ClickOnCheckedBed_WritesTheChosenRow()
         {
-            Order("setdown.txt");
+            TestUtil.HostIn("setdown.txt");
             try
             {
                 fx.Ui(() =>
@@ -144,7 +138,7 @@ namespace CLTS.Tests
         [InlineData("btn_REQ_JOB", "CM1PB02YCR2011WS2400001C24013100000000001")]
         public void RequestKeys_SendTheirTelegram_AllButInitRefusedWithoutHostLink(string button, string frame)
         {
-            Order("pickup.txt");
+            TestUtil.HostIn("pickup.txt");
             try
             {
                 Common.strJobState = "wait"; Common.strMode = "1"; Common.strFault = "R";
@@ -179,7 +173,7 @@ namespace CLTS.Tests
         [InlineData("down", "강제권하 실적을 요청하였습니다")]
         public void ForcedSetDown_OnlyInDownState(string state, string msg)
         {
-            Order("setdown.txt");
+            TestUtil.HostIn("setdown.txt");
             try
             {
                 Common.strJobState = state; Common.strMode = "1"; Common.intDX = 52000; Common.intDY = 6000; Common.intDZ = 0;
@@ -198,7 +192,7 @@ namespace CLTS.Tests
         [InlineData("up", false, null)]
         public void SelectCancel_SendsOnlyInUpStateWithLink(string state, bool link, string frame)
         {
-            Order("pickup.txt");
+            TestUtil.HostIn("pickup.txt");
             try
             {
                 Common.strJobState = state; Common.strMode = "1";

@@ -75,13 +75,6 @@ namespace CLTS.Tests
         }
 
         /// <summary>A sample host telegram in as the host link hands it on; edit changes it first.</summary>
-        public static void HostIn(string file, Func<string, string> edit = null)
-        {
-            string line = TelegramTests.Sample(file)[0];
-            if (edit != null) line = edit(line);
-            EventTrans.OnTransTcpHmi(new TransEventArgs { TransMsg = line, TransByte = System.Text.Encoding.Default.GetBytes(line) });
-        }
-
         static void Press(HmiScreen s, string control)
         {
             TestUtil.Call(TestUtil.Get<Control>(s, control), "OnClick", EventArgs.Empty);
@@ -97,7 +90,7 @@ namespace CLTS.Tests
         public void JobListIn_TitleBlinksWhileOrdersWait()
         {
             var s = fx.Screen;
-            HostIn("joblist.txt");
+            TestUtil.HostIn("joblist.txt");
             bool was = Common.bTcpStat;
             Common.bTcpStat = true;
             var c = fx.Ui(() => Enumerable.Range(0, 4).Select(i =>
@@ -124,7 +117,7 @@ namespace CLTS.Tests
             var sent = new List<string>();
             TransEventHandler cap = a => { if (!a.TransMsg.StartsWith("SRCRN01")) lock (sent) sent.Add(a.TransMsg.Remove(7, 23).TrimEnd()); };
             Common.strMode = "1"; Common.strJobState = "wait";
-            HostIn("joblist.txt");
+            TestUtil.HostIn("joblist.txt");
             EventTrans.transHmiTcp += cap;
             try
             {
@@ -148,12 +141,12 @@ namespace CLTS.Tests
         {
             var s = fx.Screen;
             bool was = Common.bTcpStat;
-            HostIn("pickup.txt");
+            TestUtil.HostIn("pickup.txt");
             try
             {
                 Common.bTcpStat = true;
                 fx.Ui(() => Press(s, "btn_SelectCancle"));      // sends the cancel of C24013100000000001 and keeps it pending
-                HostIn("joblist.txt", l => l.Replace("C24013100000000011", firstId));
+                TestUtil.HostIn("joblist.txt", l => l.Replace("C24013100000000011", firstId));
                 Assert.Equal(state, Common.strJobState);
                 Assert.Equal(state == "up" ? "CA010102" : "", fx.Ui(() => TestUtil.Text(s, "lbl_NOW_JOB_UP")));
             }
@@ -231,7 +224,7 @@ namespace CLTS.Tests
         public void TestBox_MovesTheCrane_OrPutsItOnTarget(string text, Keys key, int dx, int dy, int dy2, int dz)
         {
             var s = fx.Screen;
-            HostIn("pickup.txt");
+            TestUtil.HostIn("pickup.txt");
             try
             {
                 Common.intDX = 30000; Common.intDY = 5000; Common.intDY2 = Common.intDZ = Common.intDZ2 = 0;

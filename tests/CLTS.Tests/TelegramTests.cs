@@ -118,7 +118,7 @@ namespace CLTS.Tests
             var e = Orders[file.Split('.', '-')[0]];
             Common.strJobState = "wait";
             fx.Ui(() => TestUtil.Call(s, "PilingDataClear"));   // an order leaves grid rows 2-5 as they were
-            ScreenTests.HostIn(file);
+            TestUtil.HostIn(file);
 
             Assert.Equal(e[0], Common.strJobState);
             Assert.EndsWith(e[1] + " 작업지시를 수신 하였습니다", Text("Sever_Msg"));
@@ -145,10 +145,10 @@ namespace CLTS.Tests
         [InlineData("reply-refused.txt", "up", "up", "PICK-UP RESULT REFUSED: LOCATION MISMATCH", false)]
         public void HostTelegramsReachTheScreen(string file, string before, string after, string text, bool cleared)
         {
-            ScreenTests.HostIn("pickup.txt");
+            TestUtil.HostIn("pickup.txt");
             fx.Ui(() => TestUtil.Get<Control>(fx.Screen, "Local_Msg").Text = "");
             Common.strJobState = before;
-            ScreenTests.HostIn(file);
+            TestUtil.HostIn(file);
 
             Assert.Equal(after, Common.strJobState);
             Assert.EndsWith(text, Text("Sever_Msg") + Text("Local_Msg"));
@@ -163,12 +163,12 @@ namespace CLTS.Tests
         {
             var f = typeof(Common).GetField(field);
             f.SetValue(null, from);
-            ScreenTests.HostIn("pickup.txt");
-            ScreenTests.HostIn(file);
+            TestUtil.HostIn("pickup.txt");
+            TestUtil.HostIn(file);
             Assert.Equal(new[] { to, "wait", "" }, new[] { (string)f.GetValue(null), Common.strJobState, Text("lbl_NOW_JOB_NAME") });
             Assert.EndsWith(first + " 되었습니다", Text("Sever_Msg"));
 
-            ScreenTests.HostIn(file);
+            TestUtil.HostIn(file);
             Assert.Equal(from, (string)f.GetValue(null));
             Assert.EndsWith(second + " 되었습니다", Text("Sever_Msg"));
         }
@@ -181,7 +181,7 @@ namespace CLTS.Tests
         public void GuideShowsItsTextInAMessageBox(string typeMode, string text)
         {
             var shown = new List<string>();
-            TestUtil.Modal<Form>(fx, () => ScreenTests.HostIn("guide.txt", l => l.Substring(0, 38) + typeMode + l.Substring(40)),
+            TestUtil.Modal<Form>(fx, () => TestUtil.HostIn("guide.txt", l => l.Substring(0, 38) + typeMode + l.Substring(40)),
                 box => shown.Add(TestUtil.Get<string>(box, "msgbox_text")));
             Assert.Equal(new[] { "C야드 B동 " + text + " 저장위치:CA0101" }, shown);
             Assert.EndsWith("가이드 정보를 수신 하였습니다", Text("Sever_Msg"));

@@ -77,6 +77,14 @@ namespace CLTS.Tests
             throw new MissingMethodException(name);
         }
 
+        /// <summary>A sample host telegram (stubs/yard/telegrams) arriving as the host link raises it.</summary>
+        public static void HostIn(string file, Func<string, string> edit = null)
+        {
+            string line = TelegramTests.Sample(file)[0];
+            if (edit != null) line = edit(line);
+            EventTrans.OnTransTcpHmi(new TransEventArgs { TransMsg = line, TransByte = System.Text.Encoding.Default.GetBytes(line) });
+        }
+
         public static string Text(object o, string control)
         {
             return Get<Control>(o, control).Text;

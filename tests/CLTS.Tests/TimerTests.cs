@@ -173,10 +173,9 @@ namespace CLTS.Tests
         // A host order as the host link hands it on (a new order is not yet reported).
         void Order(string file)
         {
-            string line = TelegramTests.Sample(file)[0];
             Common.strJobState = "wait";
             Common.bPickPutUsed = false;
-            EventTrans.OnTransTcpHmi(new TransEventArgs { TransMsg = line, TransByte = Encoding.Default.GetBytes(line) });
+            TestUtil.HostIn(file);
         }
     }
 }
