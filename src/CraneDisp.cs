@@ -70,7 +70,8 @@ namespace CLTS
 	}
 
 	/// <summary>
-	/// 자기 크레인: 거더는 x 의 세로 막대, 트롤리는 (x, y). 접근 중에는 화면이 목표까지의 거리를 x 로 넘긴다.
+	/// 자기 크레인: 거더는 x 의 세로 막대, 트롤리는 (x, y). 접근 중(m_bApproach)에는 화면이 목표까지의 거리를
+	/// x 로 넘기므로, 크레인은 제 자리(intDX, 목표 표시에서 그 거리만큼 떨어진 곳)에 그린다.
 	/// </summary>
 	public class CraneDisp
 	{
@@ -88,6 +89,7 @@ namespace CLTS
 		// bFlag: 화면은 항상 false 를 넘긴다.
 		public void CraneMove(int x, int y, bool bFlag)
 		{
+			if (Common.m_bApproach) x = Common.intDX;
 			lblGirder.Left = YardView.X(pnl, x) - lblGirder.Width / 2;
 			lblGirder.Visible = true;
 			YardView.Place(pnl, lblTrolley, x, y, true);
@@ -96,6 +98,7 @@ namespace CLTS
 
 		public void CraneMove2(int x, int y, int y2, bool bFlag)
 		{
+			if (Common.m_bApproach) x = Common.intDX;
 			CraneMove(x, y, bFlag);
 			YardView.Place(pnl, lblTrolley2, x, y2, true);
 		}

@@ -358,6 +358,18 @@ namespace CLTS
 				{
 					if(Common.bDzOnOff && Common.bDzStat && Common.strTongMode.Equals("A") && !Common.bPickPutUsed)
 					{
+						if(strPreTongKey.Equals("1") && Common.strTongKey.Equals("0"))
+						{
+							NivigatorDisp();			//지정위치 순간 거리 묻음(위치 튀쳐 나오던 현상 방지)
+
+							// Latch the gripper height when the tong key goes from "1" to "0";
+							// auto pick-up below measures the rise from this height.
+							intTongOnOffDz = Common.intDZ;
+
+							strLogMsg = "자동권상 통ON->OFF 높이[" + intTongOnOffDz.ToString() + "]";
+							log.LogWrite(TASK, strLogMsg);
+						}
+
 						if(Common.bLoadCellUsed && (Common.intDZ - intTongOnOffDz) > intTongPickDz)
 						{
 							if(Common.dblLoadCell < jisi.intCR_INDI_T_WGT - Common.dblLoadTolMinus || 
@@ -365,8 +377,7 @@ namespace CLTS
 							{
 								// 99999 blocks auto pick-up because the check below skips KeyEdit
 								// while it holds. A weight outside target plus or minus tolerance
-								// keeps the key unchanged until the next OFF-to-ON key edge in
-								// set-down.
+								// blocks it until the next ON-to-OFF key edge above.
 								intTongOnOffDz = 99999;
 							}
 						}
@@ -440,8 +451,7 @@ namespace CLTS
 							NivigatorDisp();			//지정위치 순간 거리 묻음(위치 튀쳐 나오던 현상 방지)
 
 							// Latch the gripper height when the tong key goes from "0" to "1".
-							// Auto set-down below and auto pick-up in the up branch both measure
-							// travel from this height, and only this line clears the 99999 block.
+							// Auto set-down below measures travel from this height.
 							intTongOnOffDz = Common.intDZ;
 
 							strLogMsg = "자동권하 통OFF->ON 높이[" + intTongOnOffDz.ToString() + "]";

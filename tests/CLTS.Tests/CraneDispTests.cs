@@ -59,8 +59,10 @@ namespace CLTS.Tests
                 Common.intMaxDX = 100000; Common.intMaxDY = 20000;
                 cr.CraneMove2(20000, 4000, 16000, false);
                 Assert.Equal(new[] { "200,100", "200,160", "200,40" }, Shown(p));
-                cr.CraneMove(-3000, 10000, false);            // approaching: the gap to target as x
-                Assert.Equal(new[] { "-30,100", "-30,100" }, Shown(p));
+                Common.m_bApproach = true; Common.intDX = 40000;
+                cr.CraneMove2(5000, 10000, 16000, false);     // approaching: the gap to target as x
+                Common.m_bApproach = false;
+                Assert.Equal(new[] { "400,100", "400,100", "400,160" }, Shown(p));
             });
         }
     }

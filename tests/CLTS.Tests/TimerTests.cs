@@ -146,8 +146,9 @@ namespace CLTS.Tests
                 Ui(() => { Common.intDX = jisi.intUP_CVRING_ALW; Common.intDY = jisi.intUP_CSW_ALW1; Common.intDY2 = jisi.intUP_CSW_ALW2; });
                 beep("0", 1300, "A");                               // no height latched since the order
                 Assert.Empty(Got("CM1PB05"));
-                TestUtil.Set(fx.Screen, "intTongOnOffDz", 1000);    // as a tong key edge leaves it
-                beep("0", 1300, "A");
+                beep("1", 1000, "A");
+                beep("0", 1000, "A");                               // key edge: the height is latched
+                beep("0", 1300, "A");                               // 300 above it: pick up
                 Assert.Contains("45000 8000  ", Assert.Single(Got("CM1PB05")));
 
                 Order("setdown.txt");
