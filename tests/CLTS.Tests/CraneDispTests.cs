@@ -54,7 +54,7 @@ namespace CLTS.Tests
             OnPanel(p =>
             {
                 var cr = new CraneDisp(p, null);
-                Common.intMaxDX = 0; Common.intMaxDY = 0;     // before the settings arrive
+                Common.intMaxDX = 0; Common.intMaxDY = 0; Common.m_bApproach = false;     // before the settings arrive
                 cr.CraneMove(30000, 4000, false);
                 Common.intMaxDX = 100000; Common.intMaxDY = 20000;
                 cr.CraneMove2(20000, 4000, 16000, false);

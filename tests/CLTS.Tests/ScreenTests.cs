@@ -92,9 +92,9 @@ namespace CLTS.Tests
             var s = fx.Screen;
             TestUtil.HostIn("joblist.txt");
             bool was = Common.bTcpStat;
-            Common.bTcpStat = true;
             var c = fx.Ui(() => Enumerable.Range(0, 4).Select(i =>
             {
+                Common.bTcpStat = true;
                 if (i == 3) s.List.TcClear();
                 TestUtil.Call(s, "timer1_Tick", null, EventArgs.Empty);
                 return TestUtil.Get<Label>(s, "lblJisiListTitle").BackColor;
@@ -144,8 +144,8 @@ namespace CLTS.Tests
             TestUtil.HostIn("pickup.txt");
             try
             {
-                Common.bTcpStat = true;
-                fx.Ui(() => Press(s, "btn_SelectCancle"));      // sends the cancel of C24013100000000001 and keeps it pending
+                // The screen's own host link retries in the background and clears bTcpStat: set it on the UI thread.
+                fx.Ui(() => { Common.bTcpStat = true; Press(s, "btn_SelectCancle"); });   // sends the cancel of C24013100000000001, keeps it pending
                 TestUtil.HostIn("joblist.txt", l => l.Replace("C24013100000000011", firstId));
                 Assert.Equal(state, Common.strJobState);
                 Assert.Equal(state == "up" ? "CA010102" : "", fx.Ui(() => TestUtil.Text(s, "lbl_NOW_JOB_UP")));
