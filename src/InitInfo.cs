@@ -101,17 +101,17 @@ namespace CLTS
             }
             catch
             {
+                state = false;
                 MessageBox.Show("컴퓨터 IP가 등록되 있지 않습니다");
-                // state is still false here unless an earlier call set it, so the caller sees
-                // failure on a first run.
                 return state;
             }
 
 
-            // The host comes from the caller while the port and service name are fixed, so only
-            // the server address varies between sites.
+            // The host comes from the caller and the account from App.config (DbUserId, DbPassword),
+            // while the port and service name are fixed.
             string constring =
-                "User ID=PMCLTS;Password=<password>;Data Source="+  
+                "User ID=" + System.Configuration.ConfigurationManager.AppSettings["DbUserId"] +
+                ";Password=" + System.Configuration.ConfigurationManager.AppSettings["DbPassword"] + ";Data Source="+  
                 "(DESCRIPTION ="+
                 "(ADDRESS = (PROTOCOL = TCP)(HOST = " + strServerIp + ")(PORT = 1521))" +
                 "(CONNECT_DATA =" +
@@ -262,9 +262,6 @@ namespace CLTS
                 // strTime is "235959". An empty result throws at the Substring above.
                 strTime = svrDateTime.Remove(0, svrDateTime.Length - 6);
 
-                // The connection is closed only on the success path; after an exception it is left
-                // to the garbage collector.
-                con.Close();
                 state = true;
             }
             catch(Exception ex)
@@ -274,6 +271,10 @@ namespace CLTS
 
                 MessageBox.Show("서버 db 접속 실패");
                 MessageBox.Show(strErrMsg);
+            }
+            finally
+            {
+                con.Close();
             }
             return state;
 

@@ -156,9 +156,9 @@ namespace CLTS
         public int IsIntegerFormat(object strData)
         {
             // Convert.ToInt32(double) rounds to nearest, ties to even: "2.5" gives 2 and "3.5"
-            // gives 4. Values outside the int range throw OverflowException here, outside
-            // IsNumericFormat's catch.
-            return Convert.ToInt32((IsNumericFormat(Convert.ToString(strData), 0.0f)));
+            // gives 4. Values outside the int range give 0 as well.
+            try { return Convert.ToInt32((IsNumericFormat(Convert.ToString(strData), 0.0f))); }
+            catch { return 0; }
         }
         /// <summary>
         /// 리턴형이 int임
@@ -169,7 +169,8 @@ namespace CLTS
         /// <returns></returns>
         public int IsIntegerFormat(object strData, int intDefault)
         {
-            return Convert.ToInt32((IsNumericFormat(Convert.ToString(strData), intDefault)));
+            try { return Convert.ToInt32((IsNumericFormat(Convert.ToString(strData), intDefault))); }
+            catch { return intDefault; }
         }
 
         /// <summary>
@@ -260,11 +261,10 @@ namespace CLTS
             // "ABC123" with intLen 3 gives 123.
             if(strVal.Length < intLen)
             {
-                return Convert.ToInt32(IsNumericNull(strVal));
+                return IsIntegerFormat(IsNumericNull(strVal));
             }
-            // An empty, non-numeric or fractional remainder reaches Convert.ToInt32 as "" or
-            // "12.5", which throws FormatException.
-            return Convert.ToInt32(IsNumericNull(strVal.Substring(intLen)));
+            // An empty or non-numeric remainder gives 0; a fractional one is rounded.
+            return IsIntegerFormat(IsNumericNull(strVal.Substring(intLen)));
         }
         #endregion
             

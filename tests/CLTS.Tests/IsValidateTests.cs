@@ -1,0 +1,27 @@
+using Xunit;
+
+namespace CLTS.Tests
+{
+    /// <summary>IsValidate's integer conversions: text they cannot convert gives 0 (or the default given), never an exception.</summary>
+    public class IsValidateTests
+    {
+        [Theory]
+        [InlineData("ABC123", 3, 123)]
+        [InlineData("ABC", 3, 0)]       // nothing after the cut
+        [InlineData("ABCx1", 3, 0)]     // non-numeric after the cut
+        [InlineData("AB", 3, 0)]        // shorter than the cut, not a number
+        [InlineData("ABC12.5", 3, 12)]  // fractional: rounded, ties to even
+        public void StrToInt_SkipsTheCut_AndGivesZeroForWhatIsNoInteger(string text, int cut, int expected)
+        {
+            Assert.Equal(expected, new IsValidate().StrToInt(text, cut));
+        }
+
+        [Fact]
+        public void IsIntegerFormat_OutsideTheIntRange_GivesZeroOrTheDefault()
+        {
+            var iv = new IsValidate();
+            Assert.Equal(0, iv.IsIntegerFormat("99999999999"));
+            Assert.Equal(7, iv.IsIntegerFormat("-99999999999", 7));
+        }
+    }
+}
