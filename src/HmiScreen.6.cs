@@ -385,6 +385,7 @@ namespace CLTS
                 else if (Common.strJobState == "down")
                 {
                     lbl_NOW_JOB_DOWN.BackColor = Color.Yellow;
+                    lbl_NOW_JOB_UP.BackColor = Color.White;
                     // The block labels are cleared before each drop-plan redraw, so results from
                     // the previous plan do not stay on screen.
                     DataClearBlock();
@@ -764,6 +765,7 @@ namespace CLTS
             {
                 Form temp = new CrJisiList(this);
                 temp.ShowDialog();
+                temp.Dispose();
                 CrJisiSelectSend("S");
             }
             else

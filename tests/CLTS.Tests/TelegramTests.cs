@@ -153,6 +153,8 @@ namespace CLTS.Tests
             Assert.Equal(after, Common.strJobState);
             Assert.EndsWith(text, Text("Sever_Msg") + Text("Local_Msg"));
             Assert.Equal(cleared ? "" : "YARD TO CAR", Text("lbl_NOW_JOB_NAME"));
+            // An accepted pick-up leaves only the set-down place lit.
+            if (after == "down") Assert.Equal("White", fx.Ui(() => TestUtil.Get<Label>(fx.Screen, "lbl_NOW_JOB_UP").BackColor.Name));
         }
 
         // Fault (R) and mode (M) replies flip their state each time; the first one also clears the job.
