@@ -448,12 +448,13 @@ namespace CLTS
 		
 		public void Set_TongStates()
 		{
-			// The communication-failure text is not final. The method keeps running, and the state
-			// text below overwrites it on every call.
+			// With the link flagged down the communication-failure text stays, and the frame's
+			// states are not shown as current.
 			if (! Common.bSbPlcStat)
 			{
 				lblTongMode.Text = "";
 				lblTongMode_State.Text = "SLAB TONG 통신이상";
+				return;
 			}
 			lbl_Soft_LOCATION_TARGET.Text = String.Format("{0:#0}", Convert.ToInt32(SbPlc.sb_tergetHit));
 			lbl_Soft_LOCATION_NOW.Text = String.Format("{0:#0}", Convert.ToInt32(SbPlc.sb_hit));

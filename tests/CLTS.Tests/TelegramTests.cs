@@ -199,12 +199,22 @@ namespace CLTS.Tests
             fx.Ui(() => TestUtil.Get<System.Windows.Forms.Control>(fx.Screen, "Local_Msg").Text = "");
             // op_mode, sb_state, sb_updown, tong_key, motor_state, target, hit, four spare
             string reply = "D00000FF03FF000030" + complete + word + "0001" + "0000" + word + "0001" + "0012" + "0012" + "0000000000000000";
-            EventTrans.OnTransPlcHmi(new TransEventArgs { TransMsg = reply, TransByte = Encoding.Default.GetBytes(reply) });
+            // A reply comes in on a live link (the screen's own PLC link retries in the background and clears the flag).
+            fx.Ui(() => { Common.bSbPlcStat = true; EventTrans.OnTransPlcHmi(new TransEventArgs { TransMsg = reply, TransByte = Encoding.Default.GetBytes(reply) }); });
 
             Assert.Equal(mode, Text("lblTongMode"));
             Assert.Equal(key, Text("lblTongKey"));
             Assert.Equal("12", Text("lbl_Soft_LOCATION_NOW"));
             Assert.Equal(complete != "0000", Text("Local_Msg").EndsWith("PLC 읽기 실패!"));
+        }
+
+        // A reply read after the link was flagged down shows the link fault, not the reply's tong states.
+        [Fact]
+        public void PlcReplyAfterTheLinkDropped_ShowsTheLinkFault()
+        {
+            string reply = "D00000FF03FF000030" + "0000" + "0001" + "0001" + "0000" + "0001" + "0001" + "0012" + "0012" + "0000000000000000";
+            fx.Ui(() => { Common.bSbPlcStat = false; EventTrans.OnTransPlcHmi(new TransEventArgs { TransMsg = reply, TransByte = Encoding.Default.GetBytes(reply) }); });
+            Assert.Equal("|SLAB TONG 통신이상", Text("lblTongMode") + "|" + Text("lblTongMode_State"));
         }
 
         [Fact]
