@@ -368,7 +368,13 @@ namespace CLTS
                     break;
                 case "2":
                     //초기정보요청
-                    Req_Init_Info();
+                    try { Req_Init_Info(); }
+                    catch (Exception exp)
+                    {
+                        btnINIT_INFO.BackColor = System.Drawing.Color.DarkOrange;
+                        strLogMsg = "초기정보 설정 Exception Message[" + exp.Message.ToString() + "] ";
+                        log.LogErrorWrite(TASK, strLogMsg);
+                    }
                     break;
                 case "3":
                     //모드설정

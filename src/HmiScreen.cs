@@ -537,7 +537,15 @@ namespace CLTS
 
 
                 // 초기값 읽기
-                Req_Init_Info();
+                // A setting that does not convert stops only this step: the init light turns
+                // orange and the rest of the load still runs.
+                try { Req_Init_Info(); }
+                catch (Exception ex)
+                {
+                    btnINIT_INFO.BackColor = System.Drawing.Color.DarkOrange;
+                    strLogMsg = "초기정보 설정 Exception Message[" + ex.Message.ToString() + "] ";
+                    log.LogErrorWrite(TASK, strLogMsg);
+                }
 
                 // 상위와 통신 오픈
                 SerSs.Start(strServerIP, intServerPort);
@@ -634,9 +642,8 @@ namespace CLTS
             }
             catch (Exception ex)
             {
-                // Any failure in a step aborts the rest of the load. For example, if SerSs.Start
-                // throws, no controls are created and no timers are enabled, yet the form still
-                // opens. Only the message is logged.
+                // Any other failure aborts the rest of the load: no controls are created and no
+                // timers are enabled, yet the form still opens. Only the message is logged.
                 strLogMsg = "메인 폼 로드()메서드 Exception Message[" + ex.Message.ToString() + "] ";
                 log.LogErrorWrite(TASK, strLogMsg);
             }

@@ -62,6 +62,30 @@ namespace CLTS.Tests
             Assert.EndsWith("초기정보를 설정 하였습니다", fx.Ui(() => TestUtil.Text(s, "Sever_Msg")));
         }
 
+        // A crane row whose collision-PLC port is blank: the settings fail to convert, yet the load goes on (and the
+        // init key does not fail) and the init light shows the failure.
+        [Fact]
+        public void LoadWithASettingThatDoesNotConvert_StillStartsTheTimers_AndTheInitLightTurnsOrange()
+        {
+            var s = fx.Screen;
+            const string sql = "runuser -u postgres -- psql -q -h \"$CLTS_PGDIR\" -p 1521 -d ORA11G -c \"UPDATE PLMOD.TB_CLTS SET GW_PLC_CD_PORT = ";
+            Sh(sql + "NULL\"");
+            try
+            {
+                fx.Ui(() => TestUtil.Get<Timer>(s, "timer1").Enabled = false);
+                fx.Ui(() => TestUtil.Call(s, "HmiScreen_Load", null, EventArgs.Empty));
+                Assert.True(fx.Ui(() => TestUtil.Get<Timer>(s, "timer1").Enabled));
+                Assert.Equal("초기정보:DarkOrange", Lights("btnINIT_INFO"));
+                fx.Ui(() => TestUtil.Call(s, "KeyEdit", "2", false));      // the init key reads the same row
+                Assert.Equal("초기정보:DarkOrange", Lights("btnINIT_INFO"));
+            }
+            finally
+            {
+                Sh(sql + "9108\"");
+                fx.Ui(() => TestUtil.Call(s, "Req_Init_Info"));
+            }
+        }
+
         /// <summary>Runs a shell line where the tests run (stubs/in-hosts.sh: CLTS_PGDIR is the database stand-in's folder).</summary>
         static void Sh(string line)
         {
