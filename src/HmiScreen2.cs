@@ -243,9 +243,10 @@ namespace CLTS
 				}
 				else if(Common.strJobState == "R?")
 				{
-					// In this state only the gaps to the pick target are shown. m_bApproach and
-					// intGapDx keep the values from the last up or down call, and those values
-					// still steer the drawing below.
+					// In this state only the gaps to the pick target are shown, and the approach
+					// left by an up or down job is dropped, so the drawing below uses the absolute
+					// position.
+					Common.m_bApproach = false;
 					lbl_CRANE_LOCATION_GAP_DX.Text = (System.Convert.ToDouble(jisi.intUP_CVRING_ALW - Common.intDX)/1000).ToString("#0.#0");
 					lbl_CRANE_LOCATION_GAP_DY.Text = (System.Convert.ToDouble(jisi.intUP_CSW_ALW1 - Common.intDY)/1000).ToString("#0.#0");
 					lbl_CRANE_LOCATION_GAP_DZ.Text = (System.Convert.ToDouble(jisi.intUP_HEIT - Common.intDZ)/1000).ToString("#0.#0");

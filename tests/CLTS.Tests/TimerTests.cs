@@ -171,6 +171,22 @@ namespace CLTS.Tests
             finally { EventTrans.transHmiTcp -= Sent; }
         }
 
+        // Ready ("R?") after a pick-up that ended within the approach distance: the picture drops the old gap.
+        [Fact]
+        public void ReadyAfterAnApproach_DropsTheApproach()
+        {
+            Order("pickup.txt");
+            Ui(() =>
+            {
+                Common.intDX = fx.Screen.jisi.intUP_CVRING_ALW - 1000;
+                Call("timer2_Tick");
+                Assert.True(Common.m_bApproach);
+                Common.strJobState = "R?";
+                Call("timer2_Tick");
+            });
+            Assert.False(Common.m_bApproach);
+        }
+
         // A host order as the host link hands it on (a new order is not yet reported).
         void Order(string file)
         {
