@@ -172,9 +172,8 @@ namespace CLTS
 						{
 							lblblock[(lngRow * 5) + ((Convert.ToInt32(jisi.strYD_FROM_LOC[i].Substring(6, 2)) * 2) - 2)].BackColor = System.Drawing.Color.DarkCyan;
 							lblblock[(lngRow * 5) + ((Convert.ToInt32(jisi.strYD_FROM_LOC[i].Substring(6, 2)) * 2) - 2)].Visible = true;
-							// This D branch in the pick-up layout shows the set-down location
-							// text, while the other pick-up branches show the material number.
-							lblblock[(lngRow * 5) + ((Convert.ToInt32(jisi.strYD_FROM_LOC[i].Substring(6, 2)) * 2) - 2)].Text = jisi.strYD_TO_LOC[i];
+							// As in the set-down layout, a D entry shows its own location.
+							lblblock[(lngRow * 5) + ((Convert.ToInt32(jisi.strYD_FROM_LOC[i].Substring(6, 2)) * 2) - 2)].Text = jisi.strYD_FROM_LOC[i];
 						}
 						else if (jisi.strYD_FROM_STAT[i] == "V")
 						{
@@ -327,9 +326,9 @@ namespace CLTS
 				double dbHalfTHK = 0;
 				intFullTHK = jisi.intCR_INDI_T_SHT;
 				
-				// The sum runs up to and including index intFullTHK, and it stops early at a
-				// material number equal to a single space.
-				for (intCheckTHK = 0;intCheckTHK <= intFullTHK; intCheckTHK++)
+				// The sum runs over the order's sheets, and it stops early at a material number
+				// equal to a single space.
+				for (intCheckTHK = 0;intCheckTHK < intFullTHK; intCheckTHK++)
 				{
 					if (jisi.strMATL_NO[intCheckTHK].Substring(0) == " ")
 					{
@@ -340,7 +339,7 @@ namespace CLTS
 				
 				// Removing half the last sheet's thickness gives the height of that sheet's
 				// mid-plane. For sheets of 10 and 20 the total is 30, and 30 - 20/2 = 20.
-				dbHalfTHK = dbHalfTHK - (jisi.dblMAT_THK[intFullTHK-1] / 2);
+				if (intFullTHK > 0) dbHalfTHK = dbHalfTHK - (jisi.dblMAT_THK[intFullTHK-1] / 2);
 				lbl_NOW_JOB_THK.Text = jisi.intCR_INDI_T_WGT.ToString();
 				
 				if (jisi.strCAR_WK_CLS == "L")

@@ -102,7 +102,7 @@ namespace CLTS.Tests
         static readonly Dictionary<string, string[]> Orders = new Dictionary<string, string[]>
         {
             { "pickup", new[] { "up", "권상", "YARD TO CAR|CA010102|DAPU0101|PL2401310001|25.000|일반작업|제품출하차량|12GA3456|4|45.00",
-                "intPickTolDx", "45300/44700", "PL2401310001,", "PL2401300007,PL2401310001,," } },
+                "intPickTolDx", "45300/44700", "PL2401310001,", "PL2401300007,PL2401310001,,CA010102" } },
             { "setdown", new[] { "down", "권하", "PILER TO YARD|DAPU0201|CB020101|PL2401310011|20.000|횡행 작업|구내운송차량||0|52.00",
                 "intPutTolDx", "52300/51700", "PL2401310011,권하 베드 선택", "PL2401290001,CB020102,CB020103,CB020101" } },
         };
