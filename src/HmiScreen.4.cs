@@ -327,9 +327,8 @@ namespace CLTS
                                 return;
                             }
 
-                            // In the lowering branch, a send failure is logged but does not
-                            // return. The screen refresh, event 1006, the clearing of put and the
-                            // reset of intTongOnOffDz still run after a failed send.
+                            // As in the hoist branch, a send failure is logged and returns, so
+                            // put is kept and the success event is not shown.
                             try {
                                 strSendTc = put.TcEdit();
                                 TcpSend(strSendTc);
@@ -340,6 +339,7 @@ namespace CLTS
                                 MessageBox.Show("권하실적에러");
                                 strLogMsg = "권하실적()메서드 Exception Message[" + exp.Message.ToString() + "] ";
                                 log.LogErrorWrite(TASK, strLogMsg);                                
+                                return;
                             }
 
                             Set_LogicAddress_Color();
@@ -529,6 +529,7 @@ namespace CLTS
                     {
                         UP_REQ_NUM dlg = new UP_REQ_NUM();
                         dlg.ShowDialog();
+                        dlg.Dispose();
                         // The dialog reports its choice through Common.intUP_REQ_SH. A value of 0
                         // means it was cancelled, and nothing is sent.
                         if (Common.intUP_REQ_SH == 0)
@@ -571,7 +572,7 @@ namespace CLTS
                         if (ts.TotalSeconds >= 3)
                         {
                             PutForceTcEdit();
-                            // As with normal lowering, a send failure here falls through to the
+                            // As with normal lowering, a send failure here returns before the
                             // refresh and clearing steps that follow. No position check is made
                             // before a forced lowering.
                             try
@@ -585,7 +586,7 @@ namespace CLTS
                                 MessageBox.Show("강제권하실적에러");
                                strLogMsg = "강제권하실적()메서드 Exception Message[" + exp.Message.ToString() + "] ";
                                 log.LogErrorWrite(TASK, strLogMsg);
-                              
+                                return;
                             }
 
                             Set_LogicAddress_Color();
