@@ -60,9 +60,8 @@ namespace CLTS
 				}
 				
 				int lngRow = 0;
-				// The layout branch uses the strJobState from before this call. strJobState is
-				// reassigned further down from strOP_TP, so the new state only takes effect for
-				// the layout on the next call.
+				// The layout branch uses the strJobState that TcpRecv set from this order's
+				// strOP_TP before the call; the assignment further down gives the same state.
 				for(i=0;i<10;i++)
 				{
 				    if (Common.strJobState == "down")
