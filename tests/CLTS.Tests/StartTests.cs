@@ -82,7 +82,13 @@ namespace CLTS.Tests
             finally
             {
                 Sh(sql + "9108\"");
-                fx.Ui(() => TestUtil.Call(s, "Req_Init_Info"));
+                fx.Ui(() =>
+                {
+                    TestUtil.Call(s, "Req_Init_Info");
+                    // The second ControlCreate attached Key_Click once more to each key: take that off again.
+                    var click = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), s, typeof(HmiScreen).GetMethod("Key_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic));
+                    foreach (var b in TestUtil.Get<Button[]>(s, "btnKey")) if (b != null) b.Click -= click;
+                });
             }
         }
 
