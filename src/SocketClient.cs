@@ -130,12 +130,14 @@ namespace CLTS
                 m_Th = null;
             }
 
-            // Reports whether Start had been called; m_isRunning is never cleared here, so a later
-            // Start keeps returning false.
+            // Reports whether Start had been called. Both flags are cleared, so the receive thread
+            // leaves the link closed and a later Start connects again.
+            m_Connecting = false;
             if (m_isRunning == false)
             {
                 return false;
             }
+            m_isRunning = false;
            
             return true;
         }
@@ -198,9 +200,11 @@ namespace CLTS
             {
                 m_Connecting = true;
             }
+            // The thread that runs the loop is the one Stop aborts.
+            m_Th = Thread.CurrentThread;
 
-            // Retries every second until a connection succeeds; nothing else ends the loop, so an
-            // unreachable server blocks the calling thread.
+            // Retries every second until a connection succeeds or Stop aborts the loop; it runs on
+            // a background thread (Start's, or the receive thread that lost the link).
             while (true) 
             {
 
@@ -211,7 +215,7 @@ namespace CLTS
                     iep = new IPEndPoint(IPAddress.Parse(m_ServerIP), m_ServerPort);
                     m_Tcpc.Connect(iep);
                     // The send timeout is set only after connecting; a stalled write fails after 5
-                    // seconds and lands in SocketSend's reconnect path.
+                    // seconds and SocketSend closes the stream, which the receive thread reconnects.
                     m_Tcpc.SendTimeout = 5000;
                     m_Stream = m_Tcpc.GetStream();
 
@@ -236,6 +240,7 @@ namespace CLTS
                     HmiSend(strLogMsg);
 
                     Common.bTcpStat = false;
+                    if (m_Tcpc != null) m_Tcpc.Close();
 
                     Thread.Sleep(1000);
 
@@ -243,7 +248,7 @@ namespace CLTS
                 }
                 break;
             }
-            // Cleared only after success, because the retry loop leaves no other way out.
+            // Cleared after success here, and by Stop when it aborts the loop.
             m_Connecting = false;
         }//fn_SocketConn End
 
@@ -267,6 +272,7 @@ namespace CLTS
             btSndMsg.Initialize();
 
             string strLog;
+            NetworkStream s = m_Stream;
 
             // Messages raised while disconnected are dropped, not queued.
             if(Common.bTcpStat == false)
@@ -276,13 +282,13 @@ namespace CLTS
 
             try
             {
-                if (m_Stream != null)
+                if (s != null)
                 {
                     // Encoding.Default is the system ANSI code page; the byte length can differ
                     // from the string length for non-ASCII text.
                     btSndMsg = System.Text.Encoding.Default.GetBytes(sndMsg);
 
-                    m_Stream.Write(btSndMsg, 0, btSndMsg.Length);
+                    s.Write(btSndMsg, 0, btSndMsg.Length);
 
 
                     strLog = TcpSendLog(btSndMsg.Length, sndMsg);
@@ -290,7 +296,7 @@ namespace CLTS
 
                     // Messages starting with SRCRN01 go to the interface log instead of the
                     // general one; a message shorter than 7 characters throws here after the
-                    // write, which triggers a reconnect.
+                    // write, which drops the link like a failed write.
                     if(sndMsg.Substring(0, 7).Equals("SRCRN01"))
                     {
                         log.LogTcpIFWrite(TASK, strLogMsg);
@@ -311,11 +317,9 @@ namespace CLTS
                 log.LogErrorWrite(TASK, strLogMsg);
                 HmiSend(strLogMsg);
 
-                // Any send failure drops the link and reconnects on the calling thread, so a send
-                // from the screen can block until the server answers again.
-                SocketClose();
-                Thread.Sleep(CONSTRCVSIZE);
-                SocketConn();
+                // Any send failure closes the stream this send used; its receive thread then fails,
+                // drops the link and reconnects in the background, so the screen is not held.
+                s.Close();
             }
       
             return false;
@@ -329,6 +333,7 @@ namespace CLTS
         /// </summary>
         public void SocketRecv()
         {
+            NetworkStream s = m_Stream;   // this thread's own connection
             try
             {
                 while (m_Stream != null)
@@ -338,7 +343,7 @@ namespace CLTS
                     // still expected.
                     byte[] arrayByte = new byte[intRcvSize];
 
-                    int intReadSize = m_Stream.Read(arrayByte, 0, arrayByte.Length);
+                    int intReadSize = s.Read(arrayByte, 0, arrayByte.Length);
                     
        
                     // Read returns 0 when the server closes the link; this is treated as a
@@ -387,8 +392,10 @@ namespace CLTS
                 log.LogErrorWrite(TASK, strLogMsg);
                 HmiSend(strLogMsg);
 
+                if (m_Stream != null && s != m_Stream) return;   // a newer link is up
                 SocketClose();
                 Thread.Sleep(CONSTRCVSIZE);
+                if (!m_isRunning) return;   // closed by Stop
                 SocketConn();
             }
             catch (System.IO.IOException ex)
@@ -397,8 +404,10 @@ namespace CLTS
                 log.LogErrorWrite(TASK, strLogMsg);
                 HmiSend(strLogMsg);
 
+                if (m_Stream != null && s != m_Stream) return;   // a newer link is up
                 SocketClose();
                 Thread.Sleep(CONSTRCVSIZE);
+                if (!m_isRunning) return;   // closed by Stop
                 SocketConn();
             }
             catch (System.Exception ex)
@@ -406,6 +415,12 @@ namespace CLTS
                 strLogMsg = "TCP수신 Exception Message[" + ex.Message.ToString() + "] StackTrace[" + ex.StackTrace.ToString() + "]";
                 log.LogErrorWrite(TASK, strLogMsg);
                 HmiSend(strLogMsg);
+
+                if (m_Stream != null && s != m_Stream) return;
+                SocketClose();
+                Thread.Sleep(CONSTRCVSIZE);
+                if (!m_isRunning) return;   // closed by Stop
+                SocketConn();
             }
 
         }//fn_SocketRecv End
@@ -441,12 +456,11 @@ namespace CLTS
             try
             {
 
-                // A read shorter than requested empties the buffer and returns to a 30-byte header
-                // read, so a partial frame split across reads is discarded.
+                // A read shorter than requested is kept, and the next read asks for the rest.
                 if (intReadSize < intRcvSize)
                 {
-                    strRcvBuf = "";
-                    intRcvSize = 30;
+                    strRcvBuf = strRcvBuf + strRcvMsg;
+                    intRcvSize = intRcvSize - intReadSize;
                     return;
                 }
                 else
@@ -494,11 +508,11 @@ namespace CLTS
                 intLeaveDataCnt = RcvByte.Length - intHeadIdx;
 
 
-                //수신버퍼가 다이문 수신중단
+                // A header with fewer than 30 characters behind it is kept; the next read asks for
+                // the rest of it.
                 if (intLeaveDataCnt < 30)
                 {
-                    strRcvBuf = "";
-                    intRcvSize = 30;
+                    intRcvSize = 30 - intLeaveDataCnt;
                     return;
                 }
 
@@ -511,7 +525,7 @@ namespace CLTS
 
 
                 //수신메시지가 Header+데이터길이보다 크면 처리시작
-                if (RcvByte.Length >= (intMsgLength + 30))
+                if (RcvByte.Length >= (intHeadIdx + intMsgLength + 30))
                 {
                     string sRecv = "";
                     byte[] str_byte = new byte[intMsgLength + 30];
@@ -539,9 +553,9 @@ namespace CLTS
                     if (RcvByte.Length > (intHeadIdx + intMsgLength + 30))
                     {
                         // Bytes past this frame are kept as the start of the next one, and the
-                        // next read asks for that many bytes.
+                        // next read asks for the rest of its 30-character header (at least one byte).
                         strRcvBuf = Encoding.Default.GetString(RcvByte, intHeadIdx + intMsgLength + 30, RcvByte.Length - (intHeadIdx + intMsgLength + 30));
-                        intRcvSize = RcvByte.Length - intHeadIdx - (intMsgLength + 30);
+                        intRcvSize = Math.Max(30 - (RcvByte.Length - intHeadIdx - (intMsgLength + 30)), 1);
                     }
                     else //다음메시지 없으면 clear
                     {
@@ -551,9 +565,9 @@ namespace CLTS
                 }
                 else //재처리 수신
                 {
-                    // Incomplete frame: the next read asks for exactly the missing bytes, for
-                    // example a 150-byte frame with 40 held means 110.
-                    intRcvSize = (intMsgLength + 30) - RcvByte.Length;
+                    // Incomplete frame: the next read asks for exactly the missing bytes, counted
+                    // from the header; a 150-byte frame at 2 with 40 held means 112.
+                    intRcvSize = (intHeadIdx + intMsgLength + 30) - RcvByte.Length;
                 }
 
             }

@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace CLTS.Tests
@@ -76,6 +77,97 @@ namespace CLTS.Tests
                 EventTrans.transHmiTcp -= link.HmiRecv;
                 Common.strCraneNo = saved;
             }
+        }
+
+        // A host that pads before a header and whose frame arrives in two pieces: the frame still
+        // reaches the screen whole.
+        [Fact]
+        public void FrameAfterPaddingAndSplitAcrossReads_ReachesScreenWhole()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            var c = new SocketClient();
+            EventTrans.transHmiTcp -= c.HmiRecv;
+            var got = new System.Collections.Generic.List<string>();
+            TransEventHandler h = a => { lock (got) if (a.TransByte != null) got.Add(a.TransMsg); };
+            EventTrans.transTcpHmi += h;
+            string saved = Common.strCraneNo, f = Frame("YPPMS01", "I", "YCR201" + "ORDER2");
+            try
+            {
+                Common.strCraneNo = "YCR201";
+                c.Start("127.0.0.1", ((IPEndPoint)l.LocalEndpoint).Port);
+                using (var host = PortTests.Accept(l))
+                {
+                    var b = Encoding.Default.GetBytes("".PadRight(20) + f.Substring(0, 35));
+                    host.GetStream().Write(b, 0, b.Length);
+                    Thread.Sleep(300);
+                    b = Encoding.Default.GetBytes(f.Substring(35));
+                    host.GetStream().Write(b, 0, b.Length);
+                    Assert.True(WaitFor(() => { lock (got) return got.Count > 0; }));
+                    Assert.Equal(new[] { f }, got.ToArray());
+                }
+            }
+            finally { EventTrans.transTcpHmi -= h; Common.strCraneNo = saved; c.Stop(); l.Stop(); }
+        }
+
+        // Stop closes the link for good (no reconnect), and Start opens it again.
+        [Fact]
+        public void StopClosesTheLink_StartOpensItAgain()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            var c = new SocketClient();
+            EventTrans.transHmiTcp -= c.HmiRecv;
+            try
+            {
+                c.Start("127.0.0.1", port);
+                using (PortTests.Accept(l))
+                {
+                    Assert.True(WaitFor(() => TestUtil.Get<NetworkStream>(c, "m_Stream") != null));
+                    Assert.True(c.Stop());
+                    Thread.Sleep(1500);
+                    Assert.False(l.Pending(), "reconnected after Stop");
+                }
+                Assert.True(c.Start("127.0.0.1", port));
+                PortTests.Accept(l).Close();
+            }
+            finally { c.Stop(); l.Stop(); }
+        }
+
+        // A send that fails while the host is unreachable returns at once, even while the receive
+        // thread is busy with what it read; that thread brings back one link when the host is there.
+        [Fact]
+        public void SendFailsWhileHostAway_SenderNotHeld_OneLinkComesBack()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            var c = new SocketClient();
+            EventTrans.transHmiTcp -= c.HmiRecv;
+            TransEventHandler busy = a => { if (a.TransMsg.Contains("PING")) Thread.Sleep(1500); };
+            EventTrans.transTcpLog += busy;
+            try
+            {
+                c.Start("127.0.0.1", port);
+                using (var host = PortTests.Accept(l))
+                {
+                    l.Stop();
+                    Assert.True(WaitFor(() => TestUtil.Get<NetworkStream>(c, "m_Stream") != null));
+                    var b = Encoding.Default.GetBytes("PING".PadRight(30));
+                    host.GetStream().Write(b, 0, b.Length);
+                    Thread.Sleep(200);
+                    TestUtil.Get<TcpClient>(c, "m_Tcpc").Client.Shutdown(SocketShutdown.Send);
+                    Common.bTcpStat = true;   // shared: the screen's own host link, retrying, clears it
+                    var send = Task.Run(() => c.SocketSend(Frame("CM1PB02", "I", "YCR201")));
+                    Assert.True(send.Wait(1000), "the sender is held");
+                    Assert.False(send.Result);
+                }
+                l = new TcpListener(IPAddress.Loopback, port); l.Start();
+                using (PortTests.Accept(l))
+                {
+                    Thread.Sleep(1200);
+                    Assert.False(l.Pending(), "a second link");
+                }
+            }
+            finally { EventTrans.transTcpLog -= busy; c.Stop(); l.Stop(); }
         }
 
         [Fact]
