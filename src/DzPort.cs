@@ -119,9 +119,9 @@ namespace CLTS
 			try
 			{
 				#region Socket 사용시
-                // If socket is null this throws, and the catch skips resetting bDzStat,
-                // m_Connecting and m_isRunning.
-                if ( socket.Connected )
+                // Closed whether or not the last operation left it connected; null only before
+                // the first connect or after Stop.
+                if ( socket != null )
 				    socket.Close();
 				#endregion
 
@@ -164,6 +164,8 @@ namespace CLTS
 		{
 			if (m_Connecting)  return;
 			m_Connecting = true;
+			// The thread that runs the loop is the one Stop aborts.
+			m_Th = Thread.CurrentThread;
 
 			while(true)
 			{
@@ -193,6 +195,7 @@ namespace CLTS
 					log.LogErrorWrite(TASK , strLogMsg);
 
 					Stat = false;
+					if (socket != null) socket.Close();
 					Thread.Sleep(1000);
 					continue;
 				}
@@ -223,13 +226,14 @@ namespace CLTS
 			#region Socket 사용시
 			// There is no bDzStat check here. Socket.Connected reflects the last socket operation,
 			// not a live check of the link.
-			if(socket != null && socket.Connected)	// null: the link was never opened (DZ2 with one grab)
+			Socket s = socket;
+			if(s != null && s.Connected)	// null: the link was never opened (DZ2 with one grab)
 			{
 				strSndMsg = Encoding.Default.GetBytes(sndMsg);
 
 				try
 				{
-					socket.Send(strSndMsg);
+					s.Send(strSndMsg);
 					return true;				
 				}
 				catch(System.Exception e)
@@ -237,10 +241,9 @@ namespace CLTS
 					strLogMsg = "DZ송신 Exception Message[" + e.Message.ToString() + "] StackTrace[" + e.StackTrace.ToString() + "]";
 					log.LogErrorWrite(TASK , strLogMsg);
 					HmiSend(strLogMsg);
-					SocketClose();
-					//접속이 끓어진 이후 재접속 시도
-					System.Threading.Thread.Sleep(CONSTRCVSIZE);
-					SocketConn();
+					// Only this send's socket is closed; its receive thread then fails, drops the
+					// link and reconnects in the background, so the screen is not held.
+					s.Close();
 				}
 			}
 			#endregion
@@ -269,7 +272,7 @@ namespace CLTS
 						// 0 bytes: the gateway closed the link; close and reconnect as on a socket error.
 						if (Read == 0) throw new SocketException((int)SocketError.ConnectionReset);
 						// More than intRcvSize bytes without an STX overflow mRecvBuffer. The
-						// ArgumentException reaches the general catch and ends this thread.
+						// ArgumentException reaches the general catch, which reconnects.
 						Buffer.BlockCopy(receiveData, 0, mRecvBuffer, n, Read);
 						//받은 byte문자가 ASCII 코드값 'STX', 0x02 의 값이면 종료한다.
 						if ( 0x02 == Convert.ToChar(mRecvBuffer[n]))
@@ -300,7 +303,7 @@ namespace CLTS
 			{
 				strLogMsg = "Dz수신 SocketException Message[" + excep.Message.ToString() + "] StackTrace[" + excep.StackTrace.ToString() + "]";
 				log.LogErrorWrite(TASK , strLogMsg);
-				if (s != socket) return;	// closed by Stop
+				if (s != socket) return;	// closed by Stop, or a newer link is up
 				SocketClose();			//소켓 종료
 				//접속이 끓어진 이후 재접속 시도
 				System.Threading.Thread.Sleep(CONSTRCVSIZE);
@@ -310,6 +313,7 @@ namespace CLTS
 			{
 				strLogMsg = "Dz수신 IOException Message[" + excep.Message.ToString() + "] StackTrace[" + excep.StackTrace.ToString() + "]";
 				log.LogErrorWrite(TASK , strLogMsg);
+				if (s != socket) return;	// closed by Stop, or a newer link is up
 				SocketClose();			//소켓 종료
 				//접속이 끓어진 이후 재접속 시도
 				System.Threading.Thread.Sleep(CONSTRCVSIZE);
@@ -319,6 +323,11 @@ namespace CLTS
 			{
 				strLogMsg = "Dz수신 Exception Message[" + excep.Message.ToString() + "] StackTrace[" + excep.StackTrace.ToString() + "]";
 				log.LogErrorWrite(TASK , strLogMsg);
+				if (s != socket) return;	// closed by Stop, or a newer link is up
+				SocketClose();			//소켓 종료
+				//접속이 끓어진 이후 재접속 시도
+				System.Threading.Thread.Sleep(CONSTRCVSIZE);
+				SocketConn();
 			}
 		}
 

@@ -57,8 +57,7 @@ namespace CLTS
 		{
 			try
 			{
-				// m_isRunning is never cleared in this class, so only the first call starts a
-				// connection thread.
+				// A second call while running returns false; Stop clears m_isRunning.
 				if (m_isRunning) return false;
 
 				m_ServerIP = IPAddr;
@@ -99,7 +98,9 @@ namespace CLTS
 				m_Th.Abort();
 				m_Th = null;
 			}
+			m_Connecting = false;
 			if (!m_isRunning) return false;
+			m_isRunning = false;
 			return true;
 		}
 
@@ -147,10 +148,11 @@ namespace CLTS
 			// loop is already running.
 			if (m_Connecting)  return;
 			m_Connecting = true;
+			// The thread that runs the loop is the one Stop aborts.
+			m_Th = Thread.CurrentThread;
 
-			// Retries once a second until connected; a successful connect is the only way out. The
-			// loop runs on the calling thread, so a reconnect from SocketSend or SocketRecv blocks
-			// that thread until the link is back.
+			// Retries once a second until connected or Stop aborts the loop. The loop runs on the
+			// calling thread: Start's, or the receive thread that lost the link.
 			while(true)
 			{
 				try
@@ -159,7 +161,7 @@ namespace CLTS
 					iep = new IPEndPoint(IPAddress.Parse(m_ServerIP), m_ServerPort);
 					m_Tcpc.Connect(iep);
 					// A Write that blocks longer than 5 s throws. SocketSend's catch then closes
-					// and reconnects.
+					// the stream, and its receive thread reconnects.
 					m_Tcpc.SendTimeout = 5000;
 					m_Stream = m_Tcpc.GetStream();
 
@@ -178,6 +180,7 @@ namespace CLTS
 					log.LogErrorWrite(TASK , strLogMsg);
 
 					Common.bSbPlcStat = false;
+					if (m_Tcpc != null) m_Tcpc.Close();
 					Thread.Sleep(1000);
 					continue;
 				}
@@ -201,12 +204,13 @@ namespace CLTS
 			int intLength = sndMsg.Length;
 			byte[] strSndMsg = new byte[intLength];
 			string strPlcLogMsg;
+			NetworkStream s = m_Stream;
 
 			// Messages sent while the link is down are dropped, not queued.
 			if (!Common.bSbPlcStat) return false;
 
 			strSndMsg.Initialize();
-			if(m_Stream != null) 
+			if(s != null) 
 			{
 				// Encoding.Default is the system ANSI code page. The byte count can exceed
 				// sndMsg.Length, so the log reports the byte length.
@@ -214,7 +218,7 @@ namespace CLTS
 
 				try
 				{
-					m_Stream.Write(strSndMsg,0,strSndMsg.Length); 
+					s.Write(strSndMsg,0,strSndMsg.Length); 
 					strPlcLogMsg = PlcSendLog(strSndMsg.Length, sndMsg);
 					strLogMsg = strPlcLogMsg + " SIZE[" + strSndMsg.Length.ToString().PadLeft(3) + "] [" + sndMsg + "]";
 					log.LogPlcSBIFWrite(TASK , strLogMsg);
@@ -225,12 +229,10 @@ namespace CLTS
 				{
 					strLogMsg = "PLC송신 Exception Message[" + e.Message.ToString() + "] StackTrace[" + e.StackTrace.ToString() + "]";
 					log.LogErrorWrite(TASK , strLogMsg);
-					// Close, wait 100 ms, then reconnect on the caller's thread, which may be the
-					// one that raised transHmiPlc.
-					SocketClose();
-					//접속이 끓어진 이후 재접속 시도
-					System.Threading.Thread.Sleep(CONSTRCVSIZE);
-					SocketConn();
+					// Only this send's stream is closed; its receive thread then fails, drops the
+					// link and reconnects in the background, so the thread that raised
+					// transHmiPlc is not held.
+					s.Close();
 				}
 			}
 			return false;
@@ -238,6 +240,7 @@ namespace CLTS
 
 		public void SocketRecv()
 		{
+			NetworkStream s = m_Stream;	// this thread's own connection
 			try
 			{
 				while(m_Stream != null)
@@ -246,7 +249,7 @@ namespace CLTS
 
 					// One Read is not one message. Whatever arrives, up to intRcvSize bytes, is
 					// forwarded as is.
-					int readSize = m_Stream.Read(rcvMsg,0,rcvMsg.Length);
+					int readSize = s.Read(rcvMsg,0,rcvMsg.Length);
 					// 0 means the controller closed the connection.
 					if (readSize <= 0) 
 					{ 
@@ -279,24 +282,34 @@ namespace CLTS
 			{
 				strLogMsg = "PLC수신 SocketException Message[" + excep.Message.ToString() + "] StackTrace[" + excep.StackTrace.ToString() + "]";
 				log.LogErrorWrite(TASK , strLogMsg);
+				if (m_Stream != null && s != m_Stream) return;	// a newer link is up
 				SocketClose();			//소켓 종료
 				//접속이 끓어진 이후 재접속 시도
 				Thread.Sleep(CONSTRCVSIZE);
+				if (!m_isRunning) return;	// closed by Stop
 				SocketConn();
 			}
 			catch (System.IO.IOException excep)
 			{
 				strLogMsg = "PLC수신 IOException Message[" + excep.Message.ToString() + "] StackTrace[" + excep.StackTrace.ToString() + "]";
 				log.LogErrorWrite(TASK , strLogMsg);
+				if (m_Stream != null && s != m_Stream) return;	// a newer link is up
 				SocketClose();			//소켓 종료
 				//접속이 끓어진 이후 재접속 시도
 				Thread.Sleep(CONSTRCVSIZE);
+				if (!m_isRunning) return;	// closed by Stop
 				SocketConn();
 			}
 			catch (System.Exception excep)
 			{
 				strLogMsg = "PLC수신 Exception Message[" + excep.Message.ToString() + "] StackTrace[" + excep.StackTrace.ToString() + "]";
 				log.LogErrorWrite(TASK , strLogMsg);
+				if (m_Stream != null && s != m_Stream) return;
+				SocketClose();			//소켓 종료
+				//접속이 끓어진 이후 재접속 시도
+				Thread.Sleep(CONSTRCVSIZE);
+				if (!m_isRunning) return;	// closed by Stop
+				SocketConn();
 			}
 		}
 
@@ -344,17 +357,16 @@ namespace CLTS
 						
                 intRcvMsgLen = bytRcvBufLen.Length - strRcvMsgSttBPos;
 
-                // Fewer than 30 bytes from the header are discarded, not kept for the next read.
+                // Fewer than 30 bytes from the header are kept; the next read asks for the rest.
                 if (intRcvMsgLen < 30)
                 {
-                    strRcvBuf = "";
-                    intRcvSize = 30;
+                    intRcvSize = 30 - intRcvMsgLen;
                     return;
                 }
 							
                 intJugeMsgLen = 36;
 
-                if (bytRcvBufLen.Length >= intJugeMsgLen)
+                if (intRcvMsgLen >= intJugeMsgLen)
                 {
                     string strMsgBuff = "";
                     byte[] bytMsgBuff = new byte[intJugeMsgLen];
@@ -368,7 +380,7 @@ namespace CLTS
                     strRcvBuf = "";                    
                     HmiSend(strMsgBuff, bytMsgBuff);
 
-                    if (bytRcvBufLen.Length > intJugeMsgLen)
+                    if (bytRcvBufLen.Length > strRcvMsgSttBPos + intJugeMsgLen)
                     {
                         strRcvBuf = Encoding.Default.GetString(bytRcvBufLen, strRcvMsgSttBPos + intJugeMsgLen, bytRcvBufLen.Length - strRcvMsgSttBPos - intJugeMsgLen);
                         intRcvSize = bytRcvBufLen.Length - strRcvMsgSttBPos - intJugeMsgLen;
@@ -381,8 +393,9 @@ namespace CLTS
                 }
                 else
                 {
-                    // Asks the next read for the missing bytes, e.g. 32 buffered gives 4.
-                    intRcvSize = intJugeMsgLen - bytRcvBufLen.Length;
+                    // Asks the next read for the missing bytes, counted from the header, e.g. 32
+                    // buffered from it gives 4.
+                    intRcvSize = intJugeMsgLen - intRcvMsgLen;
                 }
 
             }

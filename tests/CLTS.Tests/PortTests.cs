@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace CLTS.Tests
@@ -91,9 +92,10 @@ namespace CLTS.Tests
             finally { dy.Stop(); l.Stop(); }
         }
 
-        // A gateway that closes the link (a 0-byte read) is connected again.
+        // A gateway that closes the link (a 0-byte read), or sends a frame that is not hex, is
+        // connected again.
         [Fact]
-        public void ClosedByGateway_ConnectsAgain()
+        public void ClosedByGatewayOrBadFrame_ConnectsAgain()
         {
             var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
             var dy2 = new DyPort2();
@@ -104,12 +106,133 @@ namespace CLTS.Tests
                 Accept(l).Close();
                 using (var c = Accept(l))
                 {
+                    byte[] bad = Encoding.ASCII.GetBytes("\x02" + "GW000000000000" + "00000Z00" + "\x03" + "\x02");
+                    c.GetStream().Write(bad, 0, bad.Length);
+                }
+                using (var c = Accept(l))
+                {
                     SendFrame(c, 777);
                     Assert.True(Until(() => Common.intDY2 == 777));
                     dy2.Stop();
                 }
             }
             finally { dy2.Stop(); l.Stop(); }
+        }
+
+        // timer1 restarts a silent link with Stop then Start: a reconnect loop already running on
+        // the receive thread ends with Stop, so only one link comes back.
+        [Fact]
+        public void StopWhileReconnecting_StartMakesOneLink()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            var dx = new DxPort();
+            try
+            {
+                dx.Start("127.0.0.1", port);
+                var c = Accept(l);
+                l.Stop(); c.Close();                // the gateway goes away: the receive thread retries
+                Thread.Sleep(300);
+                dx.Stop();
+                l = new TcpListener(IPAddress.Loopback, port); l.Start();
+                dx.Start("127.0.0.1", port);
+                using (Accept(l))
+                {
+                    Thread.Sleep(1500);
+                    Assert.False(l.Pending(), "a second link");
+                }
+            }
+            finally { dx.Stop(); l.Stop(); }
+        }
+
+        // A screen message that fails to go out while the sensor is unreachable returns at once;
+        // the receive thread brings the one link back when the sensor is there again.
+        [Fact]
+        public void DzSendFailsWhileSensorAway_ScreenNotHeld_OneLinkComesBack()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            var dz = new DzPort();
+            try
+            {
+                dz.Start("127.0.0.1", port);
+                using (Accept(l))
+                {
+                    l.Stop();
+                    Assert.True(Until(() => TestUtil.Get<Socket>(dz, "socket").Connected));
+                    TestUtil.Get<Socket>(dz, "socket").Shutdown(SocketShutdown.Send);   // the next send fails
+                    var send = Task.Run(() => EventTrans.OnTransHmiDz(new TransEventArgs { TransMsg = "\x02" + "0100030050100" + "\x03" + "5" }));
+                    Assert.True(send.Wait(2000), "the sender is held");
+                }
+                l = new TcpListener(IPAddress.Loopback, port); l.Start();
+                using (var c = Accept(l))
+                {
+                    Common.dblDZcal = 1; Common.intLaserZRevision1 = 0;
+                    SendFrame(c, 1234);
+                    Assert.True(Until(() => Common.intDZ == 1234));
+                    Thread.Sleep(1200);
+                    Assert.False(l.Pending(), "a second link");
+                }
+            }
+            finally { EventTrans.transHmiDz -= dz.HmiRecv; dz.Stop(); l.Stop(); }
+        }
+
+        // A yard PLC frame behind stray bytes, split across reads, reaches the screen whole.
+        [Fact]
+        public void PlcFrameAfterStrayBytes_ReachesScreenWhole()
+        {
+            var plc = new PlcPort();
+            EventTrans.transHmiPlc -= plc.HmiRecv;
+            string frame = "YHRTC01" + "".PadRight(29, '0'), got = null;
+            TransEventHandler h = a => got = a.TransMsg;
+            EventTrans.transPlcHmi += h;
+            try
+            {
+                plc.RcvMsgEdit(36, "XX" + frame.Substring(0, 34));
+                plc.RcvMsgEdit(2, frame.Substring(34));
+                Assert.Equal(frame, got);
+            }
+            finally { EventTrans.transPlcHmi -= h; }
+        }
+
+        // A failed send to the yard PLC while it is unreachable returns at once, even while the
+        // receive thread is busy with what it read; that thread brings back one link.
+        [Fact]
+        public void PlcSendFailsWhilePlcAway_SenderNotHeld_OneLinkComesBack()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            var plc = new PlcPort();
+            EventTrans.transHmiPlc -= plc.HmiRecv;
+            string got = "";
+            TransEventHandler h = a => { if (a.TransMsg == "PING") Thread.Sleep(1500); lock (plc) got += a.TransMsg; };
+            EventTrans.transPlcHmi += h;
+            try
+            {
+                plc.Start("127.0.0.1", port);
+                using (var c = Accept(l))
+                {
+                    l.Stop();
+                    Assert.True(Until(() => TestUtil.Get<NetworkStream>(plc, "m_Stream") != null));
+                    c.GetStream().Write(Encoding.ASCII.GetBytes("PING"), 0, 4);
+                    Thread.Sleep(200);
+                    TestUtil.Get<TcpClient>(plc, "m_Tcpc").Client.Shutdown(SocketShutdown.Send);
+                    Common.bSbPlcStat = true;       // shared: the screen's own PLC link, retrying, clears it
+                    var send = Task.Run(() => plc.SocketSend("500000FF03FF000018001004010000D*000300000B"));
+                    Assert.True(send.Wait(1000), "the sender is held");
+                    Assert.False(send.Result);
+                }
+                l = new TcpListener(IPAddress.Loopback, port); l.Start();
+                using (var c = Accept(l))
+                {
+                    byte[] b = Encoding.ASCII.GetBytes("D000REPLY");
+                    c.GetStream().Write(b, 0, b.Length);
+                    Assert.True(Until(() => { lock (plc) return got.Contains("D000REPLY"); }));
+                    Thread.Sleep(1200);
+                    Assert.False(l.Pending(), "a second link");
+                }
+            }
+            finally { EventTrans.transPlcHmi -= h; plc.Stop(); l.Stop(); }
         }
 
         [Fact]
