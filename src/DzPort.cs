@@ -307,6 +307,7 @@ namespace CLTS
 				SocketClose();			//소켓 종료
 				//접속이 끓어진 이후 재접속 시도
 				System.Threading.Thread.Sleep(CONSTRCVSIZE);
+				if (s != socket) return;	// Stop came while waiting
 				SocketConn();
 			}
 			catch (System.IO.IOException excep)
@@ -317,16 +318,18 @@ namespace CLTS
 				SocketClose();			//소켓 종료
 				//접속이 끓어진 이후 재접속 시도
 				System.Threading.Thread.Sleep(CONSTRCVSIZE);
+				if (s != socket) return;	// Stop came while waiting
 				SocketConn();
 			}
 			catch (System.Exception excep)
 			{
 				strLogMsg = "Dz수신 Exception Message[" + excep.Message.ToString() + "] StackTrace[" + excep.StackTrace.ToString() + "]";
 				log.LogErrorWrite(TASK , strLogMsg);
-				if (s != socket) return;	// closed by Stop, or a newer link is up
+				if (s == null || s != socket) return;	// closed by Stop, or a newer link is up
 				SocketClose();			//소켓 종료
 				//접속이 끓어진 이후 재접속 시도
 				System.Threading.Thread.Sleep(CONSTRCVSIZE);
+				if (s != socket) return;	// Stop came while waiting
 				SocketConn();
 			}
 		}

@@ -259,6 +259,7 @@ namespace CLTS
 						SocketClose();
 						//접속이 끓어진 이후 재접속 시도
 						Thread.Sleep(CONSTRCVSIZE);
+						if (!m_isRunning) break;	// closed by Stop
 						SocketConn();
 						break;
 					}

@@ -359,6 +359,7 @@ namespace CLTS
                         //Socket 단절
                         SocketClose();
                         Thread.Sleep(CONSTRCVSIZE);
+                        if (!m_isRunning) return;   // closed by Stop
                         SocketConn();
 
                         // Returns because SocketConn has started its own receive thread;
