@@ -297,6 +297,8 @@ namespace CLTS
 
 					#endregion
 				} //endwhile
+				// The loop also ends when a failed send closed this socket: that is a drop as well.
+				throw new SocketException((int)SocketError.NotConnected);
 				#endregion
 			}
 			catch (System.Net.Sockets.SocketException excep)
