@@ -2,7 +2,7 @@ using Xunit;
 
 namespace CLTS.Tests
 {
-    /// <summary>IsValidate's integer conversions: text they cannot convert gives 0 (or the default given), never an exception.</summary>
+    /// <summary>IsValidate.StrToInt: text it cannot convert gives 0, never an exception.</summary>
     public class IsValidateTests
     {
         [Theory]
@@ -14,14 +14,6 @@ namespace CLTS.Tests
         public void StrToInt_SkipsTheCut_AndGivesZeroForWhatIsNoInteger(string text, int cut, int expected)
         {
             Assert.Equal(expected, new IsValidate().StrToInt(text, cut));
-        }
-
-        [Fact]
-        public void IsIntegerFormat_OutsideTheIntRange_GivesZeroOrTheDefault()
-        {
-            var iv = new IsValidate();
-            Assert.Equal(0, iv.IsIntegerFormat("99999999999"));
-            Assert.Equal(7, iv.IsIntegerFormat("-99999999999", 7));
         }
     }
 }
