@@ -389,6 +389,7 @@ namespace CLTS
 					bytMsgBuff = Encoding.Default.GetBytes(strMsgBuff);
 						
 					HmiSend(strMsgBuff, bytMsgBuff);
+					strRcvBuf = "";
 				}
 				else
 				{
