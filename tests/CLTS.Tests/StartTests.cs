@@ -29,10 +29,12 @@ namespace CLTS.Tests
         public void LinksOpenAtTheirPorts_AndTheDatabaseSettingsReachTheScreen()
         {
             var s = fx.Screen;
-            // Host, laser DX/DY/DZ and yard PLC links keep trying the ports of TB_CLTS until someone listens there.
+            // Host, laser DX/DY/DZ and yard PLC links keep trying the ports of TB_CLTS until someone listens there (the
+            // host link has the fixture's host at 9101 from the start).
             var ports = new[] { "intServerPort", "intDxPort", "intDyPort", "intDzPort", "intPlcPort" }.Select(p => TestUtil.Get<int>(s, p)).ToArray();
             Assert.Equal(new[] { 9101, 9102, 9103, 9104, 9107 }, ports);
-            var yard = ports.Select(p => new TcpListener(IPAddress.Loopback, p)).ToList();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => fx.HostLinks > 0, 15000), "host link not opened");
+            var yard = ports.Skip(1).Select(p => new TcpListener(IPAddress.Loopback, p)).ToList();
             try
             {
                 yard.ForEach(l => { l.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true); l.Start(); });

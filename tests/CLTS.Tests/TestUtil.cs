@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -19,8 +21,25 @@ namespace CLTS.Tests
     {
         public readonly HmiScreen Screen;
 
+        /// <summary>
+        /// The host (the sample crane's port 9101) that the screen's own host link stays connected to for the whole run:
+        /// a link that retried in the background would clear Common.bTcpStat, which the tests set.
+        /// </summary>
+        public readonly TcpListener Host = new TcpListener(IPAddress.Loopback, 9101);
+        public int HostLinks;
+
         public ScreenFixture()
         {
+            Host.Start();
+            new Thread(() =>
+            {
+                for (;;)
+                {
+                    var c = Host.AcceptTcpClient();
+                    Interlocked.Increment(ref HostLinks);
+                    new Thread(() => { var b = new byte[4096]; try { while (c.GetStream().Read(b, 0, b.Length) > 0) { } } catch (Exception) { } }) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
             var ready = new ManualResetEvent(false);
             HmiScreen s = null;
             var t = new Thread(() =>
